@@ -1,0 +1,7 @@
+namespace p2p
+{
+    /// <summary>
+    /// Called when a peer connects or disconnects.
+    /// </summary>
+    public delegate void PeersChangedHandler(Peer peer);
+}

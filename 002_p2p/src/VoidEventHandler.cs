@@ -1,0 +1,7 @@
+namespace p2p
+{
+    /// <summary>
+    /// Handler for an event that carries no data.
+    /// </summary>
+    public delegate void VoidEventHandler();
+}
