@@ -122,7 +122,6 @@ internal static partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal unsafe static extern void FutexTagTypeDescriptor(sbyte* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void UnnamedNativeImport();

@@ -1,0 +1,291 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+namespace Networking.clr
+{
+    // The native-facing classes: each holds the impl block of its impl.
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24A { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24B { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24C { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24D { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24E { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpClient { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpContent { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpReply { }
+    internal struct ClrTestAssemblyResolver { }
+
+    internal static class Marshal
+    {
+        /// <summary>Reads a native std::string: its bytes are inline up to capacity 15, else behind the pointer at 0.</summary>
+        internal static unsafe string ToClrString(Standard.ak* value)
+        {
+            var size = *(ulong*)((byte*)value + 16);
+            var capacity = *(ulong*)((byte*)value + 24);
+            var data = capacity < 16 ? (sbyte*)value : *(sbyte**)value;
+            return new string(data, 0, checked((int)size));
+        }
+    }
+}
+
+namespace Networking.clr.@internal
+{
+    // An impl block holds the pointer to its impl at 0.
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24A { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24B { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24C { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24D { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24E { }
+
+    // The impls: handle slots first, in the order their handle types are written.
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpClientImpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ClrHttpContentImpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ClrHttpReplyImpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 352)] internal struct ClrStreamerImpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 224)] internal struct ClrStreamerClientImpl { }
+
+    internal class ClrManagedStreamerImpl { }
+    internal class ClrManagedStreamerClientImpl { }
+
+    /// <summary>Resolves assemblies from one folder.</summary>
+    internal class ClrTestAssemblyResolverImpl
+    {
+        private readonly string m_path;
+
+        public ClrTestAssemblyResolverImpl(string path)
+        {
+            m_path = path;
+        }
+
+        public Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
+        {
+            var file = Path.Combine(m_path, new AssemblyName(args.Name).Name + ".dll");
+            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+        }
+    }
+}
+
+// The request and client callbacks: closures that capture nothing.
+namespace Networking.clr.@internal.c.__l2
+{
+    internal struct mv { }
+    internal struct mw { }
+    internal struct mx { }
+}
+
+namespace Networking.clr.@internal.d.__l2
+{
+    internal struct iy { }
+    internal struct iz { }
+    internal struct ja { }
+    internal struct jb { }
+    internal struct jc { }
+}
+
+internal static partial class Module1
+{
+    // An impl block moves by handing its impl pointer over; assigning deletes the impl it held,
+    // and copying makes a new impl from the other one's through the impl's own create.
+    internal unsafe static void MoveImplPointer(void** other, void** self)
+    {
+        *self = *other;
+        *other = null;
+    }
+
+    internal unsafe static void MoveImplBlock24A(Networking.clr.@internal.ImplBlock24A* other, Networking.clr.@internal.ImplBlock24A* self)
+    {
+        MoveImplPointer((void**)other, (void**)self);
+    }
+
+    internal unsafe static void MoveAssignImplBlock24A(Networking.clr.@internal.ImplBlock24A* self, Networking.clr.@internal.ImplBlock24A* other)
+    {
+        if (self != other)
+        {
+            DeleteClrHttpClientImpl(*(Networking.clr.@internal.ClrHttpClientImpl**)self);
+            MoveImplPointer((void**)other, (void**)self);
+        }
+    }
+
+    internal unsafe static void CopyImplBlock24A(Networking.clr.@internal.ImplBlock24A* self, Networking.clr.@internal.ImplBlock24A* other)
+    {
+        if (self != other)
+        {
+            DeleteClrHttpClientImpl(*(Networking.clr.@internal.ClrHttpClientImpl**)self);
+            var impl = *(Networking.clr.@internal.ClrHttpClientImpl**)other;
+            *(Networking.clr.@internal.ClrHttpClientImpl**)self = impl == null ? null : CreateClrHttpClientImpl(impl);
+        }
+    }
+
+    internal unsafe static void MoveImplBlock24B(Networking.clr.@internal.ImplBlock24B* other, Networking.clr.@internal.ImplBlock24B* self)
+    {
+        MoveImplPointer((void**)other, (void**)self);
+    }
+
+    internal unsafe static void MoveAssignImplBlock24B(Networking.clr.@internal.ImplBlock24B* self, Networking.clr.@internal.ImplBlock24B* other)
+    {
+        if (self != other)
+        {
+            DeleteClrHttpContentImpl(*(Networking.clr.@internal.ClrHttpContentImpl**)self);
+            MoveImplPointer((void**)other, (void**)self);
+        }
+    }
+
+    internal unsafe static void CopyImplBlock24B(Networking.clr.@internal.ImplBlock24B* self, Networking.clr.@internal.ImplBlock24B* other)
+    {
+        if (self != other)
+        {
+            DeleteClrHttpContentImpl(*(Networking.clr.@internal.ClrHttpContentImpl**)self);
+            var impl = *(Networking.clr.@internal.ClrHttpContentImpl**)other;
+            *(Networking.clr.@internal.ClrHttpContentImpl**)self = impl == null ? null : CreateClrHttpContentImpl(impl);
+        }
+    }
+
+    internal unsafe static void MoveImplBlock24C(Networking.clr.@internal.ImplBlock24C* other, Networking.clr.@internal.ImplBlock24C* self)
+    {
+        MoveImplPointer((void**)other, (void**)self);
+    }
+
+    internal unsafe static void MoveAssignImplBlock24C(Networking.clr.@internal.ImplBlock24C* self, Networking.clr.@internal.ImplBlock24C* other)
+    {
+        if (self != other)
+        {
+            DeleteClrHttpReplyImpl(*(Networking.clr.@internal.ClrHttpReplyImpl**)self);
+            MoveImplPointer((void**)other, (void**)self);
+        }
+    }
+
+    internal unsafe static void CopyImplBlock24C(Networking.clr.@internal.ImplBlock24C* self, Networking.clr.@internal.ImplBlock24C* other)
+    {
+        if (self != other)
+        {
+            DeleteClrHttpReplyImpl(*(Networking.clr.@internal.ClrHttpReplyImpl**)self);
+            var impl = *(Networking.clr.@internal.ClrHttpReplyImpl**)other;
+            *(Networking.clr.@internal.ClrHttpReplyImpl**)self = impl == null ? null : CreateClrHttpReplyImpl(impl);
+        }
+    }
+
+    internal unsafe static void MoveImplBlock24D(Networking.clr.@internal.ImplBlock24D* other, Networking.clr.@internal.ImplBlock24D* self)
+    {
+        MoveImplPointer((void**)other, (void**)self);
+    }
+
+    internal unsafe static void MoveAssignImplBlock24D(Networking.clr.@internal.ImplBlock24D* self, Networking.clr.@internal.ImplBlock24D* other)
+    {
+        if (self != other)
+        {
+            DeleteClrStreamerClientImpl(*(Networking.clr.@internal.ClrStreamerClientImpl**)self);
+            MoveImplPointer((void**)other, (void**)self);
+        }
+    }
+
+    internal unsafe static void CopyImplBlock24D(Networking.clr.@internal.ImplBlock24D* self, Networking.clr.@internal.ImplBlock24D* other)
+    {
+        if (self != other)
+        {
+            DeleteClrStreamerClientImpl(*(Networking.clr.@internal.ClrStreamerClientImpl**)self);
+            var impl = *(Networking.clr.@internal.ClrStreamerClientImpl**)other;
+            *(Networking.clr.@internal.ClrStreamerClientImpl**)self = impl == null ? null : CreateClrStreamerClientImpl(impl);
+        }
+    }
+
+    internal unsafe static void MoveImplBlock24E(Networking.clr.@internal.ImplBlock24E* other, Networking.clr.@internal.ImplBlock24E* self)
+    {
+        MoveImplPointer((void**)other, (void**)self);
+    }
+
+    internal unsafe static void MoveAssignImplBlock24E(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* other)
+    {
+        if (self != other)
+        {
+            DeleteClrStreamerImpl(*(Networking.clr.@internal.ClrStreamerImpl**)self);
+            MoveImplPointer((void**)other, (void**)self);
+        }
+    }
+
+    internal unsafe static void CopyImplBlock24E(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* other)
+    {
+        if (self != other)
+        {
+            DeleteClrStreamerImpl(*(Networking.clr.@internal.ClrStreamerImpl**)self);
+            var impl = *(Networking.clr.@internal.ClrStreamerImpl**)other;
+            *(Networking.clr.@internal.ClrStreamerImpl**)self = impl == null ? null : CreateClrStreamerImpl(impl);
+        }
+    }
+
+    // The impls are moved slot by slot, as the written handle moves do, and destroyed slot by slot:
+    // an owning slot disposes what it holds, then every slot frees its handle.
+    internal unsafe static Networking.clr.@internal.ClrHttpClientImpl* CreateManagedStreamerHandle(Networking.clr.@internal.ClrHttpClientImpl* self, Networking.clr.@internal.ClrHttpClientImpl* other)
+    {
+        ConstructStringHandle((msclr.gs*)self, (msclr.gs*)other);
+        ConstructCookieContainerHandle((msclr.gt*)self + 1, (msclr.gt*)other + 1);
+        ConstructHttpClientHandle((msclr.gu*)self + 2, (msclr.gu*)other + 2);
+        return self;
+    }
+
+    internal unsafe static void DestroyClrHttpClientImpl(Networking.clr.@internal.ClrHttpClientImpl* self)
+    {
+        FreeStringTarget((gz*)self);
+        ResetCookieContainer((msclr.gt*)self + 1, null);
+        FreeCookieContainerTarget((ha*)self + 1);
+        ResetHttpClient((msclr.gu*)self + 2, null);
+        FreeHttpClientTarget((hb*)self + 2);
+    }
+
+    internal unsafe static void* DeleteClrHttpContentImplWithFlag(Networking.clr.@internal.ClrHttpContentImpl* self, uint flags)
+    {
+        ResetHttpContent((msclr.gr*)self, null);
+        FreeHttpContentTarget((gy*)self);
+        if (((flags & 1u) != 0u))
+        {
+            delete((void*)(self), 8uL);
+        }
+        return self;
+    }
+
+    internal unsafe static void DestroyHttpResponseTaskHandle(msclr.gq* self)
+    {
+        ResetHttpResponseTask(self, null);
+        FreeResponseTask((hi*)self);
+    }
+
+    internal unsafe static Networking.clr.@internal.ClrStreamerImpl* ConstructClrStreamerImpl(Networking.clr.@internal.ClrStreamerImpl* self, Networking.clr.@internal.ClrStreamerImpl* other)
+    {
+        ConstructManagedStreamerHandle((msclr.jp*)self, (msclr.jp*)other);
+        ConstructStreamServerHandle((msclr.jq*)self + 1, (msclr.jq*)other + 1);
+        ConstructPeerServerHandle((msclr.jr*)self + 2, (msclr.jr*)other + 2);
+        ConstructPeerHandle((msclr.js*)self + 3, (msclr.js*)other + 3);
+        return self;
+    }
+
+    internal unsafe static void DestroyClrStreamerImpl(Networking.clr.@internal.ClrStreamerImpl* self)
+    {
+        FreeManagedStreamerTarget((kf*)self);
+        SetStreamServerTarget((msclr.jq*)self + 1, null);
+        FreeStreamServerTarget((kg*)self + 1);
+        SetPeerServerTarget((msclr.jr*)self + 2, null);
+        FreePeerServerTarget((kh*)self + 2);
+        SetPeerTarget((msclr.js*)self + 3, null);
+        FreePeerTarget((ki*)self + 3);
+    }
+
+    internal unsafe static Networking.clr.@internal.ClrStreamerClientImpl* ConstructClrStreamerClientImpl(Networking.clr.@internal.ClrStreamerClientImpl* self, Networking.clr.@internal.ClrStreamerClientImpl* other)
+    {
+        ConstructManagedStreamerClientHandle((msclr.nc*)self, (msclr.nc*)other);
+        ConstructStreamClientHandle((msclr.nd*)self + 1, (msclr.nd*)other + 1);
+        ConstructPeerClientHandle((msclr.ne*)self + 2, (msclr.ne*)other + 2);
+        ConstructPeerHandle((msclr.js*)self + 3, (msclr.js*)other + 3);
+        return self;
+    }
+
+    internal unsafe static void DestroyClrStreamerClientImpl(Networking.clr.@internal.ClrStreamerClientImpl* self)
+    {
+        FreeManagedStreamerClientTarget((ni*)self);
+        ResetStreamClient((msclr.nd*)self + 1, null);
+        FreeStreamClientTarget((nj*)self + 1);
+        ResetPeerClient((msclr.ne*)self + 2, null);
+        FreePeerClientTarget((nk*)self + 2);
+        SetPeerTarget((msclr.js*)self + 3, null);
+        FreePeerTarget((ki*)self + 3);
+    }
+}
