@@ -29,9 +29,8 @@ namespace tests
             Assert.Equal(5000, server.Port);
             server.Stop();
 
-            var taken = new[] { 5000, 8080, 80 }.Select(port => new TcpListener(IPAddress.IPv6Any, port)).ToList();
+            var taken = new[] { 5000, 8080, 80 }.Select(port => new TcpListener(IPAddress.Any, port)).ToList();
             try {
-                taken.ForEach(listener => { listener.Server.DualMode = true; });
                 taken[0].Start();
                 server = new PeerServer(new Peer("server"));
                 Assert.Equal(8080, server.Port);
