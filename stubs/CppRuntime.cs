@@ -340,7 +340,7 @@ internal static partial class Module1
 
     internal unsafe static void ConstructPathMove(Standard.ik* _Al, Standard.ak* _Ptr, Standard.ak* value)
     {
-        *(Standard.ak*)_Ptr = *value;
+        *_Ptr = *value;
         ConstructEmptyString(value);
     }
 

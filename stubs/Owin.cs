@@ -35,11 +35,7 @@ namespace Microsoft.Owin.Builder
 
         public object Build(Type returnType)
         {
-            object defaultApp;
-            AppFunc app = Properties.TryGetValue("builder.DefaultApp", out defaultApp) ? (AppFunc)defaultApp : env => {
-                env["owin.ResponseStatusCode"] = 404;
-                return Task.FromResult(0);
-            };
+            var app = (AppFunc)Properties["builder.DefaultApp"];
             for (int i = m_middleware.Count - 1; i >= 0; i--) {
                 app = m_middleware[i](app);
             }

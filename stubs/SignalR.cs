@@ -118,14 +118,13 @@ namespace Microsoft.AspNet.SignalR
         }
     }
 
-    /// <summary>One client connection: its hub, its query string and the messages waiting for its event stream.</summary>
+    /// <summary>One client connection: its hub and the messages waiting for its event stream.</summary>
     internal class SignalRConnection
     {
         public readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
         public readonly SemaphoreSlim Waiting = new SemaphoreSlim(0);
         public readonly CancellationTokenSource Closed = new CancellationTokenSource();
         public string HubName;
-        public IDictionary<string, string> QueryString;
         public long Cursor;
         public int Disconnected;
     }
@@ -154,10 +153,6 @@ namespace Microsoft.AspNet.SignalR
             var query = Parse((string)env["owin.RequestQueryString"]);
             string token;
             query.TryGetValue("connectionToken", out token);
-            SignalRConnection connection = null;
-            if (token != null && path != "/connect") {
-                m_connections.TryGetValue(token, out connection);
-            }
             switch (path) {
                 case "/negotiate":
                     var id = Guid.NewGuid().ToString();
@@ -179,10 +174,11 @@ namespace Microsoft.AspNet.SignalR
                         body = await reader.ReadToEndAsync();
                     }
                     var call = JObject.Parse(Parse(body)["data"]);
-                    await Write(env, "application/json", Call(connection, token, query, call));
+                    await Write(env, "application/json", Call(token, query, call));
                     break;
                 case "/abort":
-                    if (connection != null) {
+                    SignalRConnection connection;
+                    if (m_connections.TryGetValue(token, out connection)) {
                         await Disconnect(token, connection, query, true);
                     }
                     env["owin.ResponseStatusCode"] = 200;
@@ -196,7 +192,7 @@ namespace Microsoft.AspNet.SignalR
         private async Task Connect(IDictionary<string, object> env, string token, IDictionary<string, string> query)
         {
             var hubs = JArray.Parse(query["connectionData"]);
-            var connection = new SignalRConnection { HubName = (string)hubs[0]["Name"], QueryString = query };
+            var connection = new SignalRConnection { HubName = (string)hubs[0]["Name"] };
             m_connections[token] = connection;
             var hub = Hub(connection.HubName, token, query);
             await hub.OnConnected();
@@ -222,7 +218,7 @@ namespace Microsoft.AspNet.SignalR
             await Disconnect(token, connection, query, false);
         }
 
-        private string Call(SignalRConnection connection, string token, IDictionary<string, string> query, JObject call)
+        private string Call(string token, IDictionary<string, string> query, JObject call)
         {
             var id = (string)call["I"];
             try {

@@ -22,6 +22,7 @@ namespace tests
             native[0] = (ulong)text;
             native[2] = native[3] = (ulong)bytes.Length - 1;
             Module1.RegisterAssemblyResolver((Standard.ak*)native);
+            Marshal.FreeHGlobal(text);
         }
 
         [Fact]
