@@ -11,36 +11,60 @@ namespace tests
 {
     public class AssemblyResolverTests
     {
-        /// <summary>Registers the resolver for a folder, handing it over as a native std::string with its bytes behind the pointer.</summary>
+        /// <summary>
+        /// Registers the resolver for a folder, handed over as a native std::string: its bytes inside
+        /// it up to 15 of them, else behind the pointer it starts with.
+        /// </summary>
         static unsafe void RegisterAssemblyResolver(string folder)
         {
             var bytes = Encoding.UTF8.GetBytes(folder + "\0");
-            Assert.True(bytes.Length > 16);
-            var text = Marshal.AllocHGlobal(bytes.Length);
-            Marshal.Copy(bytes, 0, text, bytes.Length);
             var native = stackalloc ulong[4];
-            native[0] = (ulong)text;
-            native[2] = native[3] = (ulong)bytes.Length - 1;
+            var text = bytes.Length > 16 ? Marshal.AllocHGlobal(bytes.Length) : (IntPtr)native;
+            Marshal.Copy(bytes, 0, text, bytes.Length);
+            if (bytes.Length > 16) {
+                native[0] = (ulong)text;
+            }
+            native[2] = (ulong)bytes.Length - 1;
+            native[3] = Math.Max(15uL, native[2]);
             Module1.RegisterAssemblyResolver((Standard.ak*)native);
-            Marshal.FreeHGlobal(text);
+            if (bytes.Length > 16) {
+                Marshal.FreeHGlobal(text);
+            }
+        }
+
+        /// <summary>Compiles an assembly of the given name into a new folder that nothing else probes.</summary>
+        static string CompileProbe(string folder, string name)
+        {
+            Directory.CreateDirectory(folder);
+            var options = new CompilerParameters { OutputAssembly = Path.Combine(folder, name + ".dll") };
+            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, "public class Probe { }").Errors.HasErrors);
+            Assert.Throws<FileNotFoundException>(() => Assembly.Load(name));
+            return options.OutputAssembly;
         }
 
         [Fact]
         public void ResolverLoadsAssembliesFromItsFolderOnly()
         {
             var folder = Path.Combine(Path.GetTempPath(), "resolver-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var options = new CompilerParameters { OutputAssembly = Path.Combine(folder, "ResolverProbe.dll") };
-            var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(options, "public class Probe { }");
-            Assert.False(compiled.Errors.HasErrors);
-            Assert.Throws<FileNotFoundException>(() => Assembly.Load("ResolverProbe"));
+            var file = CompileProbe(folder, "ResolverProbe");
 
             RegisterAssemblyResolver(folder);
 
             var assembly = Assembly.Load("ResolverProbe");
-            Assert.Equal(Path.Combine(folder, "ResolverProbe.dll"), assembly.Location);
+            Assert.Equal(file, assembly.Location);
             Assert.NotNull(assembly.GetType("Probe"));
             Assert.Throws<FileNotFoundException>(() => Assembly.Load("ResolverMissing"));
+        }
+
+        [Fact]
+        public void ResolverReadsAShortFolderHeldInsideTheNativeString()
+        {
+            var folder = "/tmp/r" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var file = CompileProbe(folder, "ShortFolderProbe");
+
+            RegisterAssemblyResolver(folder);
+
+            Assert.Equal(file, Assembly.Load("ShortFolderProbe").Location);
         }
     }
 }
