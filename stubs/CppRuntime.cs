@@ -541,7 +541,7 @@ internal static partial class Module1
     {
         var head = *(Standard.ic**)self;
         var root = CopySubtree(self, *GetRootNodeRef(_Right), head);
-        ((Standard.ic**)head)[0] = root;
+        *GetRootNodeRef(self) = root;
         if (!IsNil(root))
         {
             var node = root;
