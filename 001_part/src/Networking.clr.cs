@@ -18,13 +18,10 @@ namespace Networking.clr
 
     internal static class Marshal
     {
-        /// <summary>Reads a native std::string: its bytes are inline up to capacity 15, else behind the pointer at 0.</summary>
+        /// <summary>Reads a native std::string: its bytes, then its size at 16.</summary>
         internal static unsafe string ToClrString(Standard.ak* value)
         {
-            var size = *(ulong*)((byte*)value + 16);
-            var capacity = *(ulong*)((byte*)value + 24);
-            var data = capacity < 16 ? (sbyte*)value : *(sbyte**)value;
-            return new string(data, 0, checked((int)size));
+            return new string(Module1.StringData(value), 0, checked((int)*(ulong*)((byte*)value + 16)));
         }
     }
 }
