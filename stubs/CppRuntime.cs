@@ -470,9 +470,9 @@ internal static partial class Module1
         }
     }
 
-    // Trees of string keys. The head node's links are the root (0), the leftmost (8) and the
-    // rightmost (16) node; another node's are its parent, left and right child. Nil nodes have the
-    // flag at 25 set.
+    // Trees of string keys. The head node's links are the leftmost (0), the root (8) and the
+    // rightmost (16) node; another node's are its left child, parent and right child. Nil nodes have
+    // the flag at 25 set.
 
     internal unsafe static Standard.ic* Link(Standard.ic* _Pnode, int index)
     {
@@ -510,7 +510,7 @@ internal static partial class Module1
             else
             {
                 result = node;
-                node = Link(node, 1);
+                node = Link(node, 0);
             }
         }
         return result;
@@ -521,7 +521,7 @@ internal static partial class Module1
     {
         var parent = *(Standard.ic**)self;
         var isLeft = 1;
-        for (var node = *GetRootNodeRef((Standard.hs*)self); !IsNil(node); node = Link(node, isLeft == 1 ? 1 : 2))
+        for (var node = *GetRootNodeRef((Standard.hs*)self); !IsNil(node); node = Link(node, isLeft == 1 ? 0 : 2))
         {
             parent = node;
             isLeft = ComparePaths(NodeKey(node), _Keyval) < 0 ? 0 : 1;
@@ -545,7 +545,7 @@ internal static partial class Module1
         if (!IsNil(root))
         {
             var node = root;
-            while (!IsNil(Link(node, 1))) node = Link(node, 1);
+            while (!IsNil(Link(node, 0))) node = Link(node, 0);
             *GetLeftmostNodeRef(self) = node;
             for (node = root; !IsNil(Link(node, 2));) node = Link(node, 2);
             *GetRightmostNodeRef(self) = node;
@@ -561,11 +561,11 @@ internal static partial class Module1
             return head;
         }
         var copy = AllocateNodes((Standard.ie*)self, 1uL);
-        ((Standard.ic**)copy)[0] = parent;
+        ((Standard.ic**)copy)[1] = parent;
         *(short*)((byte*)copy + 24) = *(short*)((byte*)_Pnode + 24);
         ConstructPathCopy(null, NodeKey(copy), NodeKey(_Pnode));
         *(Standard.RawBlock24A*)((byte*)copy + 64) = *(Standard.RawBlock24A*)((byte*)_Pnode + 64);
-        ((Standard.ic**)copy)[1] = CopySubtree(self, Link(_Pnode, 1), copy);
+        ((Standard.ic**)copy)[0] = CopySubtree(self, Link(_Pnode, 0), copy);
         ((Standard.ic**)copy)[2] = CopySubtree(self, Link(_Pnode, 2), copy);
         return copy;
     }

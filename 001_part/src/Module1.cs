@@ -1470,9 +1470,8 @@ internal static partial class Module1
 
     internal unsafe static Standard.ic** GetRootNodeRef(Standard.hs* self)
     {
-        // The tree slot holds the head node. Its first link field is returned as the root
-        // reference.
-        return (Standard.ic**)(*(long*)(self));
+        // The tree slot holds the head node. Its parent link, at offset 8, is the root.
+        return (Standard.ic**)(*(long*)(self) + 8L);
     }
 
     internal unsafe static void DeallocatePathsAlt(Standard.ik* self, Standard.ak* _Ptr, ulong _Count)
@@ -1534,9 +1533,9 @@ internal static partial class Module1
 
     internal unsafe static Standard.ic** GetLeftmostNodeRef(Standard.hs* self)
     {
-        // In the head node, offset 8 holds the leftmost link and offset 16 the rightmost. This
+        // In the head node, offset 0 holds the leftmost link and offset 16 the rightmost. This
         // layout must match the node allocator.
-        return (Standard.ic**)(*(long*)(self) + 8L);
+        return (Standard.ic**)(*(long*)(self));
     }
 
     internal unsafe static Standard.ic** GetRightmostNodeRef(Standard.hs* self)
