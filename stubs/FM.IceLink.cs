@@ -224,6 +224,11 @@ namespace FM.IceLink
         {
             throw new NotSupportedException("This stand-in has no transport.");
         }
+
+        public static Candidate FromJson(string json)
+        {
+            throw new NotSupportedException("This stand-in has no transport.");
+        }
     }
 
     public class Connection
@@ -240,6 +245,7 @@ namespace FM.IceLink
         public Future<SessionDescription> CreateAnswer() { throw new NotSupportedException("This stand-in has no transport."); }
         public Future<SessionDescription> SetLocalDescription(SessionDescription description) { throw new NotSupportedException("This stand-in has no transport."); }
         public Future<SessionDescription> SetRemoteDescription(SessionDescription description) { throw new NotSupportedException("This stand-in has no transport."); }
+        public Future<object> AddRemoteCandidate(Candidate candidate) { throw new NotSupportedException("This stand-in has no transport."); }
         public void Close() { throw new NotSupportedException("This stand-in has no transport."); }
     }
 }

@@ -73,6 +73,7 @@ namespace p2p {
             }
             catch (Exception) {
                 m_hubProxy = null;
+                m_connection?.Dispose();
                 m_connection = null;
                 return false;
             }

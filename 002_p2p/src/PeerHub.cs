@@ -14,7 +14,10 @@ namespace p2p {
                 m_server.OnNotifiedFromClient(i_notification);
             }
             else {
-                m_server.Users[i_peer.Id].OnNotified(i_notification);
+                IPeerHubClient t_user;
+                if (m_server.Users.TryGetValue(i_peer.Id, out t_user)) {
+                    t_user.OnNotified(i_notification);
+                }
             }
         }
 

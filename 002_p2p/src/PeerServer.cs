@@ -80,6 +80,7 @@ namespace p2p {
                 Port = i_port;
             }
             catch (Exception) {
+                m_host?.Dispose();
                 m_host = null;
                 return false;
             }

@@ -133,6 +133,7 @@ namespace p2p {
                     m_connection.SetRemoteDescription(answer);
                     break;
                 case "candidate":
+                    m_connection.AddRemoteCandidate(Candidate.FromJson(i_notification.Message));
                     break;
             }
         }

@@ -144,11 +144,11 @@ namespace p2p {
 						DataChannel dataChannel = new DataChannel(i_notification.Sender.Name);
 
 						// A channel is only fed frames once it is open, and it is dropped once it
-						// starts closing.
+						// starts closing or fails.
 						dataChannel.OnStateChange += delegate (DataChannel i_dataChannel) {
 							if (i_dataChannel.State == DataChannelState.Open) {
 								m_dataChannelCollection.TryAdd(i_dataChannel, ChannelState.Ready);
-							} else if (i_dataChannel.State == DataChannelState.Closing || i_dataChannel.State == DataChannelState.Closed) {
+							} else if (i_dataChannel.State == DataChannelState.Closing || i_dataChannel.State == DataChannelState.Closed || i_dataChannel.State == DataChannelState.Failed) {
 								ChannelState state;
 								m_dataChannelCollection.TryRemove(i_dataChannel, out state);
 							}
@@ -170,15 +170,25 @@ namespace p2p {
 						).Then((answer) => {
 							m_peerConnection.Notify(i_notification.Sender, new PeerNotification("answer", answer.ToJson()));
 						});
+						connection.OnLocalCandidate += (i_connection, candidate) => {
+							m_peerConnection.Notify(i_notification.Sender, new PeerNotification("candidate", candidate.ToJson()));
+						};
 						connection.OnStateChange += (args) => {
 							if (connection.State == ConnectionState.Closed || connection.State == ConnectionState.Failed) {
 								connection.Close();
 								m_clientConnections.Remove(i_notification.Sender.Id);
 							}
 						};
-						// Add throws if the same sender Id offers again while its earlier
-						// connection is still held.
-						m_clientConnections.Add(i_notification.Sender.Id, connection);
+						// A sender that offers again replaces its earlier connection.
+						m_clientConnections[i_notification.Sender.Id] = connection;
+					}
+					break;
+				case "candidate":
+					{
+						Connection connection;
+						if (m_clientConnections.TryGetValue(i_notification.Sender.Id, out connection)) {
+							connection.AddRemoteCandidate(Candidate.FromJson(i_notification.Message));
+						}
 					}
 					break;
 				default:
