@@ -611,55 +611,55 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static msclr.gq* AssignHttpResponseTask(msclr.gq* self, Task<HttpResponseMessage> _right)
+    internal unsafe static msclr.HttpResponseTaskHandle* AssignHttpResponseTask(msclr.HttpResponseTaskHandle* self, Task<HttpResponseMessage> _right)
     {
         ResetHttpResponseTask(self, _right);
         return self;
     }
 
-    internal unsafe static HttpContent GetHttpContentOrNull(msclr.gr* self)
+    internal unsafe static HttpContent GetHttpContentOrNull(msclr.HttpContentHandle* self)
     {
-        return GetHttpContentTarget((gy*)(self));
+        return GetHttpContentTarget((HttpContentRoot*)(self));
     }
 
-    internal unsafe static string GetStringOrNull(msclr.gs* self)
+    internal unsafe static string GetStringOrNull(msclr.StringHandle* self)
     {
-        return GetStringTarget((gz*)(self));
+        return GetStringTarget((StringRoot*)(self));
     }
 
-    internal unsafe static msclr.gs* AssignStringHandle(msclr.gs* self, string _right)
+    internal unsafe static msclr.StringHandle* AssignStringHandle(msclr.StringHandle* self, string _right)
     {
         ResetString(self, _right);
         return self;
     }
 
-    internal unsafe static CookieContainer GetCookieContainerOrNull(msclr.gt* self)
+    internal unsafe static CookieContainer GetCookieContainerOrNull(msclr.CookieContainerHandle* self)
     {
-        return GetCookieContainerTarget((ha*)(self));
+        return GetCookieContainerTarget((CookieContainerRoot*)(self));
     }
 
-    internal unsafe static CookieContainer GetCookieContainerOrNullAlt(msclr.gt* self)
+    internal unsafe static CookieContainer GetCookieContainerOrNullAlt(msclr.CookieContainerHandle* self)
     {
-        return GetCookieContainerTarget((ha*)(self));
+        return GetCookieContainerTarget((CookieContainerRoot*)(self));
     }
 
-    internal unsafe static msclr.gt* AssignCookieContainer(msclr.gt* self, CookieContainer _right)
+    internal unsafe static msclr.CookieContainerHandle* AssignCookieContainer(msclr.CookieContainerHandle* self, CookieContainer _right)
     {
         ResetCookieContainer(self, _right);
         return self;
     }
 
-    internal unsafe static HttpClient GetHttpClientOrNull(msclr.gu* self)
+    internal unsafe static HttpClient GetHttpClientOrNull(msclr.HttpClientHandle* self)
     {
-        return GetHttpClientTarget((hb*)(self));
+        return GetHttpClientTarget((HttpClientRoot*)(self));
     }
 
-    internal unsafe static HttpClient GetHttpClientOrNullAlt(msclr.gu* self)
+    internal unsafe static HttpClient GetHttpClientOrNullAlt(msclr.HttpClientHandle* self)
     {
-        return GetHttpClientTarget((hb*)(self));
+        return GetHttpClientTarget((HttpClientRoot*)(self));
     }
 
-    internal unsafe static msclr.gu* AssignHttpClient(msclr.gu* self, HttpClient _right)
+    internal unsafe static msclr.HttpClientHandle* AssignHttpClient(msclr.HttpClientHandle* self, HttpClient _right)
     {
         ResetHttpClient(self, _right);
         return self;
@@ -686,14 +686,14 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static msclr.gq* AssignHttpResponseTaskAlt(msclr.gq* self, Task<HttpResponseMessage> _right)
+    internal unsafe static msclr.HttpResponseTaskHandle* AssignHttpResponseTaskAlt(msclr.HttpResponseTaskHandle* self, Task<HttpResponseMessage> _right)
     {
         ResetHttpResponseTask(self, _right);
         return self;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static HttpContent GetHttpContentTarget(gy* self)
+    internal unsafe static HttpContent GetHttpContentTarget(HttpContentRoot* self)
     {
         // The slot holds the GCHandle as an IntPtr. Reading an unallocated or freed slot (zero)
         // throws instead of returning null.
@@ -703,117 +703,117 @@ internal static partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static string GetStringTarget(gz* self)
+    internal unsafe static string GetStringTarget(StringRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
         return (string)(handle.Target);
     }
 
-    internal unsafe static msclr.gs* AssignStringHandleAlt(msclr.gs* self, string _right)
+    internal unsafe static msclr.StringHandle* AssignStringHandleAlt(msclr.StringHandle* self, string _right)
     {
         ResetString(self, _right);
         return self;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static CookieContainer GetCookieContainerTarget(ha* self)
+    internal unsafe static CookieContainer GetCookieContainerTarget(CookieContainerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
         return (CookieContainer)(handle.Target);
     }
 
-    internal unsafe static msclr.gt* AssignCookieContainerAlt(msclr.gt* self, CookieContainer _right)
+    internal unsafe static msclr.CookieContainerHandle* AssignCookieContainerAlt(msclr.CookieContainerHandle* self, CookieContainer _right)
     {
         ResetCookieContainer(self, _right);
         return self;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static HttpClient GetHttpClientTarget(hb* self)
+    internal unsafe static HttpClient GetHttpClientTarget(HttpClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
         return (HttpClient)(handle.Target);
     }
 
-    internal unsafe static msclr.gu* AssignHttpClientAlt(msclr.gu* self, HttpClient _right)
+    internal unsafe static msclr.HttpClientHandle* AssignHttpClientAlt(msclr.HttpClientHandle* self, HttpClient _right)
     {
         ResetHttpClient(self, _right);
         return self;
     }
 
-    internal unsafe static void ResetHttpResponseTask(msclr.gq* self, Task<HttpResponseMessage> _new_ptr)
+    internal unsafe static void ResetHttpResponseTask(msclr.HttpResponseTaskHandle* self, Task<HttpResponseMessage> _new_ptr)
     {
         // Reassigning the same reference does nothing. Without this check, the current task would
         // be disposed and then stored again.
-        if (((object)GetResponseTask((hi*)(self)) != (object)_new_ptr))
+        if (((object)GetResponseTask((HttpResponseTaskRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = (GetResponseTask((hi*)(self)) == null) ? 0 : 1;
+            var hasValue = (GetResponseTask((HttpResponseTaskRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
                 // The old task is disposed before the new one is stored, so the slot owns and
                 // releases what it held.
-                IDisposable disposable = GetResponseTask((hi*)(self));
+                IDisposable disposable = GetResponseTask((HttpResponseTaskRoot*)(self));
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            SetResponseTask((hi*)(self), _new_ptr);
+            SetResponseTask((HttpResponseTaskRoot*)(self), _new_ptr);
         }
     }
 
-    internal unsafe static void ResetString(msclr.gs* self, string _new_ptr)
+    internal unsafe static void ResetString(msclr.StringHandle* self, string _new_ptr)
     {
         // Strings are not disposable, so only the target is replaced.
-        if ((GetStringTarget((gz*)(self)) != _new_ptr))
+        if ((GetStringTarget((StringRoot*)(self)) != _new_ptr))
         {
-            SetStringTarget((gz*)(self), _new_ptr);
+            SetStringTarget((StringRoot*)(self), _new_ptr);
         }
     }
 
-    internal unsafe static void ResetCookieContainer(msclr.gt* self, CookieContainer _new_ptr)
+    internal unsafe static void ResetCookieContainer(msclr.CookieContainerHandle* self, CookieContainer _new_ptr)
     {
-        if (((object)GetCookieContainerTarget((ha*)(self)) != (object)_new_ptr))
+        if (((object)GetCookieContainerTarget((CookieContainerRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = (GetCookieContainerTarget((ha*)(self)) == null) ? 0 : 1;
+            var hasValue = (GetCookieContainerTarget((CookieContainerRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
                 // CookieContainer is disposed only if it implements IDisposable. Otherwise the old
                 // value is just dropped.
-                var disposable = (object)GetCookieContainerTarget((ha*)(self)) as IDisposable;
+                var disposable = (object)GetCookieContainerTarget((CookieContainerRoot*)(self)) as IDisposable;
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            SetCookieContainerTarget((ha*)(self), _new_ptr);
+            SetCookieContainerTarget((CookieContainerRoot*)(self), _new_ptr);
         }
     }
 
-    internal unsafe static void ResetHttpClient(msclr.gu* self, HttpClient _new_ptr)
+    internal unsafe static void ResetHttpClient(msclr.HttpClientHandle* self, HttpClient _new_ptr)
     {
         // Replacing the client disposes the previous HttpClient. Callers must not keep using a
         // client after assigning a new one.
-        if (((object)GetHttpClientTarget((hb*)(self)) != (object)_new_ptr))
+        if (((object)GetHttpClientTarget((HttpClientRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = (GetHttpClientTarget((hb*)(self)) == null) ? 0 : 1;
+            var hasValue = (GetHttpClientTarget((HttpClientRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
-                IDisposable disposable = GetHttpClientTarget((hb*)(self));
+                IDisposable disposable = GetHttpClientTarget((HttpClientRoot*)(self));
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            SetHttpClientTarget((hb*)(self), _new_ptr);
+            SetHttpClientTarget((HttpClientRoot*)(self), _new_ptr);
         }
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Task<HttpResponseMessage> GetResponseTask(hi* self)
+    internal unsafe static Task<HttpResponseMessage> GetResponseTask(HttpResponseTaskRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -822,7 +822,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static hi* SetResponseTask(hi* self, Task<HttpResponseMessage> value)
+    internal unsafe static HttpResponseTaskRoot* SetResponseTask(HttpResponseTaskRoot* self, Task<HttpResponseMessage> value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -831,15 +831,15 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsHttpResponseTaskNull(msclr.gq* self)
+    internal unsafe static bool IsHttpResponseTaskNull(msclr.HttpResponseTaskHandle* self)
     {
-        var hasValue = (GetResponseTask((hi*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetResponseTask((HttpResponseTaskRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static gz* SetStringTarget(gz* self, string value)
+    internal unsafe static StringRoot* SetStringTarget(StringRoot* self, string value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -848,14 +848,14 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasString(msclr.gs* self)
+    internal unsafe static bool HasString(msclr.StringHandle* self)
     {
-        return GetStringTarget((gz*)(self)) != null;
+        return GetStringTarget((StringRoot*)(self)) != null;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static ha* SetCookieContainerTarget(ha* self, CookieContainer value)
+    internal unsafe static CookieContainerRoot* SetCookieContainerTarget(CookieContainerRoot* self, CookieContainer value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -864,15 +864,15 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasCookieContainer(msclr.gt* self)
+    internal unsafe static bool HasCookieContainer(msclr.CookieContainerHandle* self)
     {
-        var hasValue = (GetCookieContainerTarget((ha*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetCookieContainerTarget((CookieContainerRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static hb* SetHttpClientTarget(hb* self, HttpClient value)
+    internal unsafe static HttpClientRoot* SetHttpClientTarget(HttpClientRoot* self, HttpClient value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -881,9 +881,9 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasHttpClient(msclr.gu* self)
+    internal unsafe static bool HasHttpClient(msclr.HttpClientHandle* self)
     {
-        var hasValue = (GetHttpClientTarget((hb*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetHttpClientTarget((HttpClientRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
@@ -902,7 +902,7 @@ internal static partial class Module1
         return _Arg;
     }
 
-    internal unsafe static msclr.gs* ConstructStringHandle(msclr.gs* self, string _ptr)
+    internal unsafe static msclr.StringHandle* ConstructStringHandle(msclr.StringHandle* self, string _ptr)
     {
         // GCHandle.Alloc creates a normal (strong) handle. The object stays alive until the handle
         // is freed, even if no managed reference remains.
@@ -911,14 +911,14 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static msclr.gt* ConstructCookieContainerHandle(msclr.gt* self, CookieContainer _ptr)
+    internal unsafe static msclr.CookieContainerHandle* ConstructCookieContainerHandle(msclr.CookieContainerHandle* self, CookieContainer _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static msclr.gu* ConstructHttpClientHandle(msclr.gu* self, HttpClient _ptr)
+    internal unsafe static msclr.HttpClientHandle* ConstructHttpClientHandle(msclr.HttpClientHandle* self, HttpClient _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -937,7 +937,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeStringTarget(gz* self)
+    internal unsafe static void FreeStringTarget(StringRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -946,7 +946,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static gz* AllocateStringTarget(gz* self, string value)
+    internal unsafe static StringRoot* AllocateStringTarget(StringRoot* self, string value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -955,7 +955,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeCookieContainerTarget(ha* self)
+    internal unsafe static void FreeCookieContainerTarget(CookieContainerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -963,7 +963,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static ha* AllocateCookieContainerTarget(ha* self, CookieContainer value)
+    internal unsafe static CookieContainerRoot* AllocateCookieContainerTarget(CookieContainerRoot* self, CookieContainer value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -972,7 +972,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeHttpClientTarget(hb* self)
+    internal unsafe static void FreeHttpClientTarget(HttpClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -980,7 +980,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static hb* AllocateHttpClientTarget(hb* self, HttpClient value)
+    internal unsafe static HttpClientRoot* AllocateHttpClientTarget(HttpClientRoot* self, HttpClient value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -1041,56 +1041,56 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static msclr.gs* ConstructStringHandle(msclr.gs* self, msclr.gs* _right)
+    internal unsafe static msclr.StringHandle* ConstructStringHandle(msclr.StringHandle* self, msclr.StringHandle* _right)
     {
         // This is a move. The value is read, the source's target is nulled, and a new handle is
         // allocated for this slot. The source handle remains allocated and must still be freed by
         // its owner.
-        var value = GetStringTarget((gz*)(_right));
-        SetStringTarget((gz*)(_right), null);
+        var value = GetStringTarget((StringRoot*)(_right));
+        SetStringTarget((StringRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.gt* ConstructCookieContainerHandle(msclr.gt* self, msclr.gt* _right)
+    internal unsafe static msclr.CookieContainerHandle* ConstructCookieContainerHandle(msclr.CookieContainerHandle* self, msclr.CookieContainerHandle* _right)
     {
-        var value = GetCookieContainerTarget((ha*)(_right));
-        SetCookieContainerTarget((ha*)(_right), null);
+        var value = GetCookieContainerTarget((CookieContainerRoot*)(_right));
+        SetCookieContainerTarget((CookieContainerRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.gu* ConstructHttpClientHandle(msclr.gu* self, msclr.gu* _right)
+    internal unsafe static msclr.HttpClientHandle* ConstructHttpClientHandle(msclr.HttpClientHandle* self, msclr.HttpClientHandle* _right)
     {
-        var value = GetHttpClientTarget((hb*)(_right));
-        SetHttpClientTarget((hb*)(_right), null);
+        var value = GetHttpClientTarget((HttpClientRoot*)(_right));
+        SetHttpClientTarget((HttpClientRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static string MoveOutStringTarget(msclr.gs* self)
+    internal unsafe static string MoveOutStringTarget(msclr.StringHandle* self)
     {
-        var value = GetStringTarget((gz*)(self));
-        SetStringTarget((gz*)(self), null);
+        var value = GetStringTarget((StringRoot*)(self));
+        SetStringTarget((StringRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static CookieContainer MoveOutCookieContainerTarget(msclr.gt* self)
+    internal unsafe static CookieContainer MoveOutCookieContainerTarget(msclr.CookieContainerHandle* self)
     {
-        var value = GetCookieContainerTarget((ha*)(self));
-        SetCookieContainerTarget((ha*)(self), null);
+        var value = GetCookieContainerTarget((CookieContainerRoot*)(self));
+        SetCookieContainerTarget((CookieContainerRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static HttpClient MoveOutHttpClientTarget(msclr.gu* self)
+    internal unsafe static HttpClient MoveOutHttpClientTarget(msclr.HttpClientHandle* self)
     {
-        var value = GetHttpClientTarget((hb*)(self));
-        SetHttpClientTarget((hb*)(self), null);
+        var value = GetHttpClientTarget((HttpClientRoot*)(self));
+        SetHttpClientTarget((HttpClientRoot*)(self), null);
         return value;
     }
 
@@ -1109,19 +1109,19 @@ internal static partial class Module1
         return _Arg;
     }
 
-    internal unsafe static HttpContent ReleaseHttpContent(msclr.gr* self)
+    internal unsafe static HttpContent ReleaseHttpContent(msclr.HttpContentHandle* self)
     {
-        var value = GetHttpContentTarget((gy*)(self));
-        SetHttpContentTarget((gy*)(self), null);
+        var value = GetHttpContentTarget((HttpContentRoot*)(self));
+        SetHttpContentTarget((HttpContentRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static HttpContent GetHttpContent(msclr.gr* self)
+    internal unsafe static HttpContent GetHttpContent(msclr.HttpContentHandle* self)
     {
-        return GetHttpContentTarget((gy*)(self));
+        return GetHttpContentTarget((HttpContentRoot*)(self));
     }
 
-    internal unsafe static msclr.gr* AssignHttpContent(msclr.gr* self, HttpContent _right)
+    internal unsafe static msclr.HttpContentHandle* AssignHttpContent(msclr.HttpContentHandle* self, HttpContent _right)
     {
         ResetHttpContent(self, _right);
         return self;
@@ -1129,7 +1129,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static gy* SetHttpContentTarget(gy* self, HttpContent value)
+    internal unsafe static HttpContentRoot* SetHttpContentTarget(HttpContentRoot* self, HttpContent value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -1139,7 +1139,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeHttpContentTarget(gy* self)
+    internal unsafe static void FreeHttpContentTarget(HttpContentRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -1148,34 +1148,34 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasHttpContent(msclr.gr* self)
+    internal unsafe static bool HasHttpContent(msclr.HttpContentHandle* self)
     {
-        var hasValue = (GetHttpContentTarget((gy*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetHttpContentTarget((HttpContentRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
-    internal unsafe static msclr.gr* AssignHttpContentAlt(msclr.gr* self, HttpContent _right)
+    internal unsafe static msclr.HttpContentHandle* AssignHttpContentAlt(msclr.HttpContentHandle* self, HttpContent _right)
     {
         ResetHttpContent(self, _right);
         return self;
     }
 
-    internal unsafe static void ResetHttpContent(msclr.gr* self, HttpContent _new_ptr)
+    internal unsafe static void ResetHttpContent(msclr.HttpContentHandle* self, HttpContent _new_ptr)
     {
         // The old HttpContent is disposed before it is replaced. Content that is still shared
         // elsewhere must be released first.
-        if (((object)GetHttpContentTarget((gy*)(self)) != (object)_new_ptr))
+        if (((object)GetHttpContentTarget((HttpContentRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = (GetHttpContentTarget((gy*)(self)) == null) ? 0 : 1;
+            var hasValue = (GetHttpContentTarget((HttpContentRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
-                IDisposable disposable = GetHttpContentTarget((gy*)(self));
+                IDisposable disposable = GetHttpContentTarget((HttpContentRoot*)(self));
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            SetHttpContentTarget((gy*)(self), _new_ptr);
+            SetHttpContentTarget((HttpContentRoot*)(self), _new_ptr);
         }
     }
 
@@ -1193,14 +1193,14 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static msclr.gr* ConstructHttpContentHandle(msclr.gr* self, HttpContent _ptr)
+    internal unsafe static msclr.HttpContentHandle* ConstructHttpContentHandle(msclr.HttpContentHandle* self, HttpContent _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static gy* AllocateHttpContentTarget(gy* self, HttpContent value)
+    internal unsafe static HttpContentRoot* AllocateHttpContentTarget(HttpContentRoot* self, HttpContent value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -1227,7 +1227,7 @@ internal static partial class Module1
             {
                 // The handle is moved from the source impl. The source's handle keeps a null
                 // target but stays allocated, so its owner must still free it.
-                ConstructHttpContentHandle((msclr.gr*)(memory), (msclr.gr*)(i_pImpl));
+                ConstructHttpContentHandle((msclr.HttpContentHandle*)(memory), (msclr.HttpContentHandle*)(i_pImpl));
                 result = memory;
             }
             else
@@ -1250,17 +1250,17 @@ internal static partial class Module1
     [SpecialName]
     internal unsafe static Networking.clr.@internal.ClrHttpContentImpl* ConstructClrHttpContentImpl(Networking.clr.@internal.ClrHttpContentImpl* self, Networking.clr.@internal.ClrHttpContentImpl* other)
     {
-        ConstructHttpContentHandle((msclr.gr*)(self), (msclr.gr*)(other));
+        ConstructHttpContentHandle((msclr.HttpContentHandle*)(self), (msclr.HttpContentHandle*)(other));
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.gr* ConstructHttpContentHandle(msclr.gr* self, msclr.gr* _right)
+    internal unsafe static msclr.HttpContentHandle* ConstructHttpContentHandle(msclr.HttpContentHandle* self, msclr.HttpContentHandle* _right)
     {
         // After the move, the source reports no content, so disposing the source cannot dispose
         // the moved content.
-        var value = GetHttpContentTarget((gy*)(_right));
-        SetHttpContentTarget((gy*)(_right), null);
+        var value = GetHttpContentTarget((HttpContentRoot*)(_right));
+        SetHttpContentTarget((HttpContentRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
@@ -1288,16 +1288,16 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsHttpContentNull(msclr.gq* self)
+    internal unsafe static bool IsHttpContentNull(msclr.HttpResponseTaskHandle* self)
     {
-        var hasValue = (GetResponseTask((hi*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetResponseTask((HttpResponseTaskRoot*)(self)) == null) ? 0 : 1;
         // This returns true when no response task is stored.
         return (byte)((byte)(hasValue) == 0 ? 1 : 0) != 0;
     }
 
-    internal unsafe static Task<HttpResponseMessage> GetHttpResponseTask(msclr.gq* self)
+    internal unsafe static Task<HttpResponseMessage> GetHttpResponseTask(msclr.HttpResponseTaskHandle* self)
     {
-        return GetResponseTask((hi*)(self));
+        return GetResponseTask((HttpResponseTaskRoot*)(self));
     }
 
     internal unsafe static Standard.hr* CopyPathSet(Standard.hr* self, Standard.hr* _Right)
@@ -1683,7 +1683,7 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static msclr.gq* ConstructHttpResponseTaskHandle(msclr.gq* self, Task<HttpResponseMessage> _ptr)
+    internal unsafe static msclr.HttpResponseTaskHandle* ConstructHttpResponseTaskHandle(msclr.HttpResponseTaskHandle* self, Task<HttpResponseMessage> _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -1692,7 +1692,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeResponseTask(hi* self)
+    internal unsafe static void FreeResponseTask(HttpResponseTaskRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -1700,7 +1700,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static hi* AllocateResponseTask(hi* self, Task<HttpResponseMessage> value)
+    internal unsafe static HttpResponseTaskRoot* AllocateResponseTask(HttpResponseTaskRoot* self, Task<HttpResponseMessage> value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -1722,7 +1722,7 @@ internal static partial class Module1
     {
         if ((i_pImpl != null))
         {
-            DestroyHttpResponseTaskHandle((msclr.gq*)(i_pImpl));
+            DestroyHttpResponseTaskHandle((msclr.HttpResponseTaskHandle*)(i_pImpl));
             // The reply handle is destroyed before its 8 bytes are freed.
             delete((void*)(i_pImpl), 8uL);
         }
@@ -1738,7 +1738,7 @@ internal static partial class Module1
         {
             if ((memory != null))
             {
-                ConstructHttpResponseTaskHandle((msclr.gq*)(memory), (msclr.gq*)(i_pImpl));
+                ConstructHttpResponseTaskHandle((msclr.HttpResponseTaskHandle*)(memory), (msclr.HttpResponseTaskHandle*)(i_pImpl));
                 result = memory;
             }
             else
@@ -1811,7 +1811,7 @@ internal static partial class Module1
 
     internal unsafe static void* DeleteClrHttpReplyImplWithFlag(Networking.clr.@internal.ClrHttpReplyImpl* self, uint flags)
     {
-        DestroyHttpResponseTaskHandle((msclr.gq*)(self));
+        DestroyHttpResponseTaskHandle((msclr.HttpResponseTaskHandle*)(self));
         if (((flags & 1u) != 0u))
         {
             delete((void*)(self), 8uL);
@@ -1822,13 +1822,13 @@ internal static partial class Module1
     [SpecialName]
     internal unsafe static Networking.clr.@internal.ClrHttpReplyImpl* ConstructClrHttpReplyImpl(Networking.clr.@internal.ClrHttpReplyImpl* self, Networking.clr.@internal.ClrHttpReplyImpl* other)
     {
-        ConstructHttpResponseTaskHandle((msclr.gq*)(self), (msclr.gq*)(other));
+        ConstructHttpResponseTaskHandle((msclr.HttpResponseTaskHandle*)(self), (msclr.HttpResponseTaskHandle*)(other));
         return self;
     }
 
     internal unsafe static void DestroyClrHttpReplyImpl(Networking.clr.@internal.ClrHttpReplyImpl* self)
     {
-        DestroyHttpResponseTaskHandle((msclr.gq*)(self));
+        DestroyHttpResponseTaskHandle((msclr.HttpResponseTaskHandle*)(self));
     }
 
     internal unsafe static Standard.hu* CopyPathAllocator(Standard.hu* self, Standard.hu* _Right)
@@ -1848,12 +1848,12 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static msclr.gq* ConstructHttpResponseTaskHandle(msclr.gq* self, msclr.gq* _right)
+    internal unsafe static msclr.HttpResponseTaskHandle* ConstructHttpResponseTaskHandle(msclr.HttpResponseTaskHandle* self, msclr.HttpResponseTaskHandle* _right)
     {
         // The same move pattern applies here: the source task reference is cleared so that only
         // this slot owns it.
-        var value = GetResponseTask((hi*)(_right));
-        SetResponseTask((hi*)(_right), null);
+        var value = GetResponseTask((HttpResponseTaskRoot*)(_right));
+        SetResponseTask((HttpResponseTaskRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
@@ -1878,10 +1878,10 @@ internal static partial class Module1
         return (Standard.ak*)(_Val);
     }
 
-    internal unsafe static Task<HttpResponseMessage> ReleaseHttpResponseTask(msclr.gq* self)
+    internal unsafe static Task<HttpResponseMessage> ReleaseHttpResponseTask(msclr.HttpResponseTaskHandle* self)
     {
-        var value = GetResponseTask((hi*)(self));
-        SetResponseTask((hi*)(self), null);
+        var value = GetResponseTask((HttpResponseTaskRoot*)(self));
+        SetResponseTask((HttpResponseTaskRoot*)(self), null);
         return value;
     }
 
@@ -2161,41 +2161,41 @@ internal static partial class Module1
     {
     }
 
-    internal unsafe static Networking.clr.@internal.ClrManagedStreamerImpl GetManagedStreamerImpl(msclr.jp* self)
+    internal unsafe static Networking.clr.@internal.ClrManagedStreamerImpl GetManagedStreamerImpl(msclr.ManagedStreamerHandle* self)
     {
-        return GetManagedStreamerTarget((kf*)(self));
+        return GetManagedStreamerTarget((ManagedStreamerRoot*)(self));
     }
 
-    internal unsafe static msclr.jp* ConstructManagedStreamerHandle(msclr.jp* self, Networking.clr.@internal.ClrManagedStreamerImpl _ptr)
+    internal unsafe static msclr.ManagedStreamerHandle* ConstructManagedStreamerHandle(msclr.ManagedStreamerHandle* self, Networking.clr.@internal.ClrManagedStreamerImpl _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static StreamServer GetStreamServer(msclr.jq* self)
+    internal unsafe static StreamServer GetStreamServer(msclr.StreamServerHandle* self)
     {
-        return GetStreamServerTarget((kg*)(self));
+        return GetStreamServerTarget((StreamServerRoot*)(self));
     }
 
-    internal unsafe static msclr.jq* AssignStreamServer(msclr.jq* self, StreamServer _right)
+    internal unsafe static msclr.StreamServerHandle* AssignStreamServer(msclr.StreamServerHandle* self, StreamServer _right)
     {
         SetStreamServerTarget(self, _right);
         return self;
     }
 
-    internal unsafe static msclr.jq* ConstructStreamServerHandle(msclr.jq* self, StreamServer _ptr)
+    internal unsafe static msclr.StreamServerHandle* ConstructStreamServerHandle(msclr.StreamServerHandle* self, StreamServer _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static string GetSafeBoolString(msclr.jr* self)
+    internal unsafe static string GetSafeBoolString(msclr.PeerServerHandle* self)
     {
         // This returns a fixed sentinel string standing for true or false, depending on whether a
         // peer server is held.
-        var hasValue = ((object)GetPeerServerTarget((kh*)(self)) == null) ? 0 : 1;
+        var hasValue = ((object)GetPeerServerTarget((PeerServerRoot*)(self)) == null) ? 0 : 1;
         string result;
         if (((byte)(hasValue) != default(byte)))
         {
@@ -2208,41 +2208,41 @@ internal static partial class Module1
         return result;
     }
 
-    internal unsafe static PeerServer GetPeerServer(msclr.jr* self)
+    internal unsafe static PeerServer GetPeerServer(msclr.PeerServerHandle* self)
     {
-        return GetPeerServerTarget((kh*)(self));
+        return GetPeerServerTarget((PeerServerRoot*)(self));
     }
 
-    internal unsafe static PeerServer GetPeerServerAlt(msclr.jr* self)
+    internal unsafe static PeerServer GetPeerServerAlt(msclr.PeerServerHandle* self)
     {
-        return GetPeerServerTarget((kh*)(self));
+        return GetPeerServerTarget((PeerServerRoot*)(self));
     }
 
-    internal unsafe static msclr.jr* AssignPeerServer(msclr.jr* self, PeerServer _right)
+    internal unsafe static msclr.PeerServerHandle* AssignPeerServer(msclr.PeerServerHandle* self, PeerServer _right)
     {
         SetPeerServerTarget(self, _right);
         return self;
     }
 
-    internal unsafe static msclr.jr* ConstructPeerServerHandle(msclr.jr* self, PeerServer _ptr)
+    internal unsafe static msclr.PeerServerHandle* ConstructPeerServerHandle(msclr.PeerServerHandle* self, PeerServer _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static Peer GetPeer(msclr.js* self)
+    internal unsafe static Peer GetPeer(msclr.PeerHandle* self)
     {
-        return GetPeerTarget((ki*)(self));
+        return GetPeerTarget((PeerRoot*)(self));
     }
 
-    internal unsafe static msclr.js* AssignPeer(msclr.js* self, Peer _right)
+    internal unsafe static msclr.PeerHandle* AssignPeer(msclr.PeerHandle* self, Peer _right)
     {
         SetPeerTarget(self, _right);
         return self;
     }
 
-    internal unsafe static msclr.js* ConstructPeerHandle(msclr.js* self, Peer _ptr)
+    internal unsafe static msclr.PeerHandle* ConstructPeerHandle(msclr.PeerHandle* self, Peer _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -2362,7 +2362,7 @@ internal static partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Networking.clr.@internal.ClrManagedStreamerImpl GetManagedStreamerTarget(kf* self)
+    internal unsafe static Networking.clr.@internal.ClrManagedStreamerImpl GetManagedStreamerTarget(ManagedStreamerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2371,7 +2371,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreeManagedStreamerTarget(kf* self)
+    internal unsafe static void FreeManagedStreamerTarget(ManagedStreamerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2379,7 +2379,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static kf* AllocateManagedStreamerTarget(kf* self, Networking.clr.@internal.ClrManagedStreamerImpl value)
+    internal unsafe static ManagedStreamerRoot* AllocateManagedStreamerTarget(ManagedStreamerRoot* self, Networking.clr.@internal.ClrManagedStreamerImpl value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -2387,14 +2387,14 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasManagedStreamer(msclr.jp* self)
+    internal unsafe static bool HasManagedStreamer(msclr.ManagedStreamerHandle* self)
     {
-        var hasValue = (GetManagedStreamerTarget((kf*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetManagedStreamerTarget((ManagedStreamerRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static StreamServer GetStreamServerTarget(kg* self)
+    internal unsafe static StreamServer GetStreamServerTarget(StreamServerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2403,7 +2403,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreeStreamServerTarget(kg* self)
+    internal unsafe static void FreeStreamServerTarget(StreamServerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2411,7 +2411,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static kg* AllocateStreamServerTarget(kg* self, StreamServer value)
+    internal unsafe static StreamServerRoot* AllocateStreamServerTarget(StreamServerRoot* self, StreamServer value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -2419,20 +2419,20 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasStreamServer(msclr.jq* self)
+    internal unsafe static bool HasStreamServer(msclr.StreamServerHandle* self)
     {
-        var hasValue = ((object)GetStreamServerTarget((kg*)(self)) == null) ? 0 : 1;
+        var hasValue = ((object)GetStreamServerTarget((StreamServerRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
-    internal unsafe static msclr.jq* AssignStreamServerAlt(msclr.jq* self, StreamServer _right)
+    internal unsafe static msclr.StreamServerHandle* AssignStreamServerAlt(msclr.StreamServerHandle* self, StreamServer _right)
     {
         SetStreamServerTarget(self, _right);
         return self;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static PeerServer GetPeerServerTarget(kh* self)
+    internal unsafe static PeerServer GetPeerServerTarget(PeerServerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2441,7 +2441,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreePeerServerTarget(kh* self)
+    internal unsafe static void FreePeerServerTarget(PeerServerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2449,7 +2449,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static kh* AllocatePeerServerTarget(kh* self, PeerServer value)
+    internal unsafe static PeerServerRoot* AllocatePeerServerTarget(PeerServerRoot* self, PeerServer value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -2457,20 +2457,20 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasPeerServer(msclr.jr* self)
+    internal unsafe static bool HasPeerServer(msclr.PeerServerHandle* self)
     {
-        var hasValue = ((object)GetPeerServerTarget((kh*)(self)) == null) ? 0 : 1;
+        var hasValue = ((object)GetPeerServerTarget((PeerServerRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
-    internal unsafe static msclr.jr* AssignPeerServerAlt(msclr.jr* self, PeerServer _right)
+    internal unsafe static msclr.PeerServerHandle* AssignPeerServerAlt(msclr.PeerServerHandle* self, PeerServer _right)
     {
         SetPeerServerTarget(self, _right);
         return self;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Peer GetPeerTarget(ki* self)
+    internal unsafe static Peer GetPeerTarget(PeerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2479,7 +2479,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreePeerTarget(ki* self)
+    internal unsafe static void FreePeerTarget(PeerRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2487,7 +2487,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static ki* AllocatePeerTarget(ki* self, Peer value)
+    internal unsafe static PeerRoot* AllocatePeerTarget(PeerRoot* self, Peer value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -2495,13 +2495,13 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasPeer(msclr.js* self)
+    internal unsafe static bool HasPeer(msclr.PeerHandle* self)
     {
-        var hasValue = ((object)GetPeerTarget((ki*)(self)) == null) ? 0 : 1;
+        var hasValue = ((object)GetPeerTarget((PeerRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
-    internal unsafe static msclr.js* AssignPeerAlt(msclr.js* self, Peer _right)
+    internal unsafe static msclr.PeerHandle* AssignPeerAlt(msclr.PeerHandle* self, Peer _right)
     {
         SetPeerTarget(self, _right);
         return self;
@@ -2590,60 +2590,60 @@ internal static partial class Module1
     {
     }
 
-    internal unsafe static void SetStreamServerTarget(msclr.jq* self, StreamServer _new_ptr)
+    internal unsafe static void SetStreamServerTarget(msclr.StreamServerHandle* self, StreamServer _new_ptr)
     {
         // Assigning the same server again is a no-op, so a live server is not disposed by a
         // self-assignment.
-        if (((object)GetStreamServerTarget((kg*)(self)) != (object)_new_ptr))
+        if (((object)GetStreamServerTarget((StreamServerRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = ((object)GetStreamServerTarget((kg*)(self)) == null) ? 0 : 1;
+            var hasValue = ((object)GetStreamServerTarget((StreamServerRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
                 // The old server is disposed only if the type implements IDisposable, and only
                 // when the slot held one.
-                var disposable = (object)GetStreamServerTarget((kg*)(self)) as IDisposable;
+                var disposable = (object)GetStreamServerTarget((StreamServerRoot*)(self)) as IDisposable;
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            WriteStreamServerTarget((kg*)(self), _new_ptr);
+            WriteStreamServerTarget((StreamServerRoot*)(self), _new_ptr);
         }
     }
 
-    internal unsafe static void SetPeerServerTarget(msclr.jr* self, PeerServer _new_ptr)
+    internal unsafe static void SetPeerServerTarget(msclr.PeerServerHandle* self, PeerServer _new_ptr)
     {
         // The same replace-and-dispose rule applies to the peer server slot.
-        if (((object)GetPeerServerTarget((kh*)(self)) != (object)_new_ptr))
+        if (((object)GetPeerServerTarget((PeerServerRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = ((object)GetPeerServerTarget((kh*)(self)) == null) ? 0 : 1;
+            var hasValue = ((object)GetPeerServerTarget((PeerServerRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
-                var disposable = (object)GetPeerServerTarget((kh*)(self)) as IDisposable;
+                var disposable = (object)GetPeerServerTarget((PeerServerRoot*)(self)) as IDisposable;
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            WritePeerServerTarget((kh*)(self), _new_ptr);
+            WritePeerServerTarget((PeerServerRoot*)(self), _new_ptr);
         }
     }
 
-    internal unsafe static void SetPeerTarget(msclr.js* self, Peer _new_ptr)
+    internal unsafe static void SetPeerTarget(msclr.PeerHandle* self, Peer _new_ptr)
     {
         // The same replace-and-dispose rule applies to the peer slot.
-        if (((object)GetPeerTarget((ki*)(self)) != (object)_new_ptr))
+        if (((object)GetPeerTarget((PeerRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = ((object)GetPeerTarget((ki*)(self)) == null) ? 0 : 1;
+            var hasValue = ((object)GetPeerTarget((PeerRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
-                var disposable = (object)GetPeerTarget((ki*)(self)) as IDisposable;
+                var disposable = (object)GetPeerTarget((PeerRoot*)(self)) as IDisposable;
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            WritePeerTarget((ki*)(self), _new_ptr);
+            WritePeerTarget((PeerRoot*)(self), _new_ptr);
         }
     }
 
@@ -2727,7 +2727,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static kg* WriteStreamServerTarget(kg* self, StreamServer value)
+    internal unsafe static StreamServerRoot* WriteStreamServerTarget(StreamServerRoot* self, StreamServer value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2737,7 +2737,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static kh* WritePeerServerTarget(kh* self, PeerServer value)
+    internal unsafe static PeerServerRoot* WritePeerServerTarget(PeerServerRoot* self, PeerServer value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -2747,7 +2747,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static ki* WritePeerTarget(ki* self, Peer value)
+    internal unsafe static PeerRoot* WritePeerTarget(PeerRoot* self, Peer value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -3113,42 +3113,42 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static msclr.jp* ConstructManagedStreamerHandle(msclr.jp* self, msclr.jp* _right)
+    internal unsafe static msclr.ManagedStreamerHandle* ConstructManagedStreamerHandle(msclr.ManagedStreamerHandle* self, msclr.ManagedStreamerHandle* _right)
     {
         // This is a move. The source slot's target is nulled, so only the new handle keeps the
         // streamer alive.
-        var value = GetManagedStreamerTarget((kf*)(_right));
-        WriteManagedStreamerTarget((kf*)(_right), null);
+        var value = GetManagedStreamerTarget((ManagedStreamerRoot*)(_right));
+        WriteManagedStreamerTarget((ManagedStreamerRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.jq* ConstructStreamServerHandle(msclr.jq* self, msclr.jq* _right)
+    internal unsafe static msclr.StreamServerHandle* ConstructStreamServerHandle(msclr.StreamServerHandle* self, msclr.StreamServerHandle* _right)
     {
-        var value = GetStreamServerTarget((kg*)(_right));
-        WriteStreamServerTarget((kg*)(_right), null);
+        var value = GetStreamServerTarget((StreamServerRoot*)(_right));
+        WriteStreamServerTarget((StreamServerRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.jr* ConstructPeerServerHandle(msclr.jr* self, msclr.jr* _right)
+    internal unsafe static msclr.PeerServerHandle* ConstructPeerServerHandle(msclr.PeerServerHandle* self, msclr.PeerServerHandle* _right)
     {
-        var value = GetPeerServerTarget((kh*)(_right));
-        WritePeerServerTarget((kh*)(_right), null);
+        var value = GetPeerServerTarget((PeerServerRoot*)(_right));
+        WritePeerServerTarget((PeerServerRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.js* ConstructPeerHandle(msclr.js* self, msclr.js* _right)
+    internal unsafe static msclr.PeerHandle* ConstructPeerHandle(msclr.PeerHandle* self, msclr.PeerHandle* _right)
     {
-        var value = GetPeerTarget((ki*)(_right));
-        WritePeerTarget((ki*)(_right), null);
+        var value = GetPeerTarget((PeerRoot*)(_right));
+        WritePeerTarget((PeerRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
@@ -3159,33 +3159,33 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.ClrManagedStreamerImpl ReleaseManagedStreamer(msclr.jp* self)
+    internal unsafe static Networking.clr.@internal.ClrManagedStreamerImpl ReleaseManagedStreamer(msclr.ManagedStreamerHandle* self)
     {
         // Release hands ownership to the caller. The slot then reports empty, but its handle stays
         // allocated.
-        var value = GetManagedStreamerTarget((kf*)(self));
-        WriteManagedStreamerTarget((kf*)(self), null);
+        var value = GetManagedStreamerTarget((ManagedStreamerRoot*)(self));
+        WriteManagedStreamerTarget((ManagedStreamerRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static StreamServer ReleaseStreamServer(msclr.jq* self)
+    internal unsafe static StreamServer ReleaseStreamServer(msclr.StreamServerHandle* self)
     {
-        var value = GetStreamServerTarget((kg*)(self));
-        WriteStreamServerTarget((kg*)(self), null);
+        var value = GetStreamServerTarget((StreamServerRoot*)(self));
+        WriteStreamServerTarget((StreamServerRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static PeerServer ReleasePeerServer(msclr.jr* self)
+    internal unsafe static PeerServer ReleasePeerServer(msclr.PeerServerHandle* self)
     {
-        var value = GetPeerServerTarget((kh*)(self));
-        WritePeerServerTarget((kh*)(self), null);
+        var value = GetPeerServerTarget((PeerServerRoot*)(self));
+        WritePeerServerTarget((PeerServerRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static Peer ReleasePeer(msclr.js* self)
+    internal unsafe static Peer ReleasePeer(msclr.PeerHandle* self)
     {
-        var value = GetPeerTarget((ki*)(self));
-        WritePeerTarget((ki*)(self), null);
+        var value = GetPeerTarget((PeerRoot*)(self));
+        WritePeerTarget((PeerRoot*)(self), null);
         return value;
     }
 
@@ -3197,7 +3197,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static kf* WriteManagedStreamerTarget(kf* self, Networking.clr.@internal.ClrManagedStreamerImpl value)
+    internal unsafe static ManagedStreamerRoot* WriteManagedStreamerTarget(ManagedStreamerRoot* self, Networking.clr.@internal.ClrManagedStreamerImpl value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -3957,62 +3957,62 @@ internal static partial class Module1
     {
     }
 
-    internal unsafe static Networking.clr.@internal.ClrManagedStreamerClientImpl GetManagedStreamerClient(msclr.nc* self)
+    internal unsafe static Networking.clr.@internal.ClrManagedStreamerClientImpl GetManagedStreamerClient(msclr.ManagedStreamerClientHandle* self)
     {
-        return GetManagedStreamerClientTarget((ni*)(self));
+        return GetManagedStreamerClientTarget((ManagedStreamerClientRoot*)(self));
     }
 
-    internal unsafe static msclr.nc* ConstructManagedStreamerClientHandle(msclr.nc* self, Networking.clr.@internal.ClrManagedStreamerClientImpl _ptr)
+    internal unsafe static msclr.ManagedStreamerClientHandle* ConstructManagedStreamerClientHandle(msclr.ManagedStreamerClientHandle* self, Networking.clr.@internal.ClrManagedStreamerClientImpl _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static StreamClient GetStreamClient(msclr.nd* self)
+    internal unsafe static StreamClient GetStreamClient(msclr.StreamClientHandle* self)
     {
-        return GetStreamClientTarget((nj*)(self));
+        return GetStreamClientTarget((StreamClientRoot*)(self));
     }
 
-    internal unsafe static msclr.nd* AssignStreamClient(msclr.nd* self, StreamClient _right)
+    internal unsafe static msclr.StreamClientHandle* AssignStreamClient(msclr.StreamClientHandle* self, StreamClient _right)
     {
         ResetStreamClient(self, _right);
         return self;
     }
 
-    internal unsafe static msclr.nd* ConstructStreamClientHandle(msclr.nd* self, StreamClient _ptr)
+    internal unsafe static msclr.StreamClientHandle* ConstructStreamClientHandle(msclr.StreamClientHandle* self, StreamClient _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static PeerClient GetPeerClient(msclr.ne* self)
+    internal unsafe static PeerClient GetPeerClient(msclr.PeerClientHandle* self)
     {
-        return GetPeerClientTarget((nk*)(self));
+        return GetPeerClientTarget((PeerClientRoot*)(self));
     }
 
-    internal unsafe static PeerClient GetPeerClientAlt(msclr.ne* self)
+    internal unsafe static PeerClient GetPeerClientAlt(msclr.PeerClientHandle* self)
     {
-        return GetPeerClientTarget((nk*)(self));
+        return GetPeerClientTarget((PeerClientRoot*)(self));
     }
 
-    internal unsafe static msclr.ne* AssignPeerClient(msclr.ne* self, PeerClient _right)
+    internal unsafe static msclr.PeerClientHandle* AssignPeerClient(msclr.PeerClientHandle* self, PeerClient _right)
     {
         ResetPeerClient(self, _right);
         return self;
     }
 
-    internal unsafe static msclr.ne* ConstructPeerClientHandle(msclr.ne* self, PeerClient _ptr)
+    internal unsafe static msclr.PeerClientHandle* ConstructPeerClientHandle(msclr.PeerClientHandle* self, PeerClient _ptr)
     {
         var handle = GCHandle.Alloc((object)(_ptr));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static Peer GetPeerFromHandle(msclr.js* self)
+    internal unsafe static Peer GetPeerFromHandle(msclr.PeerHandle* self)
     {
-        return GetPeerTarget((ki*)(self));
+        return GetPeerTarget((PeerRoot*)(self));
     }
 
     internal unsafe static void DisposeStreamClientVector(Standard.nb* self)
@@ -4043,7 +4043,7 @@ internal static partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static Networking.clr.@internal.ClrManagedStreamerClientImpl GetManagedStreamerClientTarget(ni* self)
+    internal unsafe static Networking.clr.@internal.ClrManagedStreamerClientImpl GetManagedStreamerClientTarget(ManagedStreamerClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4052,7 +4052,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreeManagedStreamerClientTarget(ni* self)
+    internal unsafe static void FreeManagedStreamerClientTarget(ManagedStreamerClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4060,7 +4060,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static ni* AllocateManagedStreamerClientTarget(ni* self, Networking.clr.@internal.ClrManagedStreamerClientImpl value)
+    internal unsafe static ManagedStreamerClientRoot* AllocateManagedStreamerClientTarget(ManagedStreamerClientRoot* self, Networking.clr.@internal.ClrManagedStreamerClientImpl value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -4068,14 +4068,14 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasManagedStreamerClient(msclr.nc* self)
+    internal unsafe static bool HasManagedStreamerClient(msclr.ManagedStreamerClientHandle* self)
     {
-        var hasValue = (GetManagedStreamerClientTarget((ni*)(self)) == null) ? 0 : 1;
+        var hasValue = (GetManagedStreamerClientTarget((ManagedStreamerClientRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static StreamClient GetStreamClientTarget(nj* self)
+    internal unsafe static StreamClient GetStreamClientTarget(StreamClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4084,7 +4084,7 @@ internal static partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeStreamClientTarget(nj* self)
+    internal unsafe static void FreeStreamClientTarget(StreamClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4092,7 +4092,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static nj* AllocateStreamClientTarget(nj* self, StreamClient value)
+    internal unsafe static StreamClientRoot* AllocateStreamClientTarget(StreamClientRoot* self, StreamClient value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -4100,20 +4100,20 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasStreamClient(msclr.nd* self)
+    internal unsafe static bool HasStreamClient(msclr.StreamClientHandle* self)
     {
-        var hasValue = ((object)GetStreamClientTarget((nj*)(self)) == null) ? 0 : 1;
+        var hasValue = ((object)GetStreamClientTarget((StreamClientRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
-    internal unsafe static msclr.nd* AssignStreamClientAlt(msclr.nd* self, StreamClient _right)
+    internal unsafe static msclr.StreamClientHandle* AssignStreamClientAlt(msclr.StreamClientHandle* self, StreamClient _right)
     {
         ResetStreamClient(self, _right);
         return self;
     }
 
     [SecuritySafeCritical]
-    internal unsafe static PeerClient GetPeerClientTarget(nk* self)
+    internal unsafe static PeerClient GetPeerClientTarget(PeerClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4122,7 +4122,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreePeerClientTarget(nk* self)
+    internal unsafe static void FreePeerClientTarget(PeerClientRoot* self)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4130,7 +4130,7 @@ internal static partial class Module1
         *(long*)(self) = 0L;
     }
 
-    internal unsafe static nk* AllocatePeerClientTarget(nk* self, PeerClient value)
+    internal unsafe static PeerClientRoot* AllocatePeerClientTarget(PeerClientRoot* self, PeerClient value)
     {
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -4138,13 +4138,13 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasPeerClient(msclr.ne* self)
+    internal unsafe static bool HasPeerClient(msclr.PeerClientHandle* self)
     {
-        var hasValue = ((object)GetPeerClientTarget((nk*)(self)) == null) ? 0 : 1;
+        var hasValue = ((object)GetPeerClientTarget((PeerClientRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
     }
 
-    internal unsafe static msclr.ne* AssignPeerClientAlt(msclr.ne* self, PeerClient _right)
+    internal unsafe static msclr.PeerClientHandle* AssignPeerClientAlt(msclr.PeerClientHandle* self, PeerClient _right)
     {
         ResetPeerClient(self, _right);
         return self;
@@ -4160,39 +4160,39 @@ internal static partial class Module1
         MovePeerClientVectorStorage((Standard.nh*)(self), (Standard.nh*)(_Right));
     }
 
-    internal unsafe static void ResetStreamClient(msclr.nd* self, StreamClient _new_ptr)
+    internal unsafe static void ResetStreamClient(msclr.StreamClientHandle* self, StreamClient _new_ptr)
     {
         // Replacing the stream client disposes the old one. A self-assignment keeps it untouched.
-        if (((object)GetStreamClientTarget((nj*)(self)) != (object)_new_ptr))
+        if (((object)GetStreamClientTarget((StreamClientRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = ((object)GetStreamClientTarget((nj*)(self)) == null) ? 0 : 1;
+            var hasValue = ((object)GetStreamClientTarget((StreamClientRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
-                var disposable = (object)GetStreamClientTarget((nj*)(self)) as IDisposable;
+                var disposable = (object)GetStreamClientTarget((StreamClientRoot*)(self)) as IDisposable;
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            WriteStreamClientTarget((nj*)(self), _new_ptr);
+            WriteStreamClientTarget((StreamClientRoot*)(self), _new_ptr);
         }
     }
 
-    internal unsafe static void ResetPeerClient(msclr.ne* self, PeerClient _new_ptr)
+    internal unsafe static void ResetPeerClient(msclr.PeerClientHandle* self, PeerClient _new_ptr)
     {
         // Replacing the peer client disposes the old one when it is disposable.
-        if (((object)GetPeerClientTarget((nk*)(self)) != (object)_new_ptr))
+        if (((object)GetPeerClientTarget((PeerClientRoot*)(self)) != (object)_new_ptr))
         {
-            var hasValue = ((object)GetPeerClientTarget((nk*)(self)) == null) ? 0 : 1;
+            var hasValue = ((object)GetPeerClientTarget((PeerClientRoot*)(self)) == null) ? 0 : 1;
             if (((byte)(hasValue) != default(byte)))
             {
-                var disposable = (object)GetPeerClientTarget((nk*)(self)) as IDisposable;
+                var disposable = (object)GetPeerClientTarget((PeerClientRoot*)(self)) as IDisposable;
                 if ((disposable != null))
                 {
                     disposable.Dispose();
                 }
             }
-            WritePeerClientTarget((nk*)(self), _new_ptr);
+            WritePeerClientTarget((PeerClientRoot*)(self), _new_ptr);
         }
     }
 
@@ -4208,7 +4208,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static nj* WriteStreamClientTarget(nj* self, StreamClient value)
+    internal unsafe static StreamClientRoot* WriteStreamClientTarget(StreamClientRoot* self, StreamClient value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4218,7 +4218,7 @@ internal static partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static nk* WritePeerClientTarget(nk* self, PeerClient value)
+    internal unsafe static PeerClientRoot* WritePeerClientTarget(PeerClientRoot* self, PeerClient value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4317,59 +4317,59 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static msclr.nc* ConstructManagedStreamerClientHandle(msclr.nc* self, msclr.nc* _right)
+    internal unsafe static msclr.ManagedStreamerClientHandle* ConstructManagedStreamerClientHandle(msclr.ManagedStreamerClientHandle* self, msclr.ManagedStreamerClientHandle* _right)
     {
-        var value = GetManagedStreamerClientTarget((ni*)(_right));
-        WriteManagedStreamerClientTarget((ni*)(_right), null);
+        var value = GetManagedStreamerClientTarget((ManagedStreamerClientRoot*)(_right));
+        WriteManagedStreamerClientTarget((ManagedStreamerClientRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.nd* ConstructStreamClientHandle(msclr.nd* self, msclr.nd* _right)
+    internal unsafe static msclr.StreamClientHandle* ConstructStreamClientHandle(msclr.StreamClientHandle* self, msclr.StreamClientHandle* _right)
     {
-        var value = GetStreamClientTarget((nj*)(_right));
-        WriteStreamClientTarget((nj*)(_right), null);
+        var value = GetStreamClientTarget((StreamClientRoot*)(_right));
+        WriteStreamClientTarget((StreamClientRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static msclr.ne* ConstructPeerClientHandle(msclr.ne* self, msclr.ne* _right)
+    internal unsafe static msclr.PeerClientHandle* ConstructPeerClientHandle(msclr.PeerClientHandle* self, msclr.PeerClientHandle* _right)
     {
-        var value = GetPeerClientTarget((nk*)(_right));
-        WritePeerClientTarget((nk*)(_right), null);
+        var value = GetPeerClientTarget((PeerClientRoot*)(_right));
+        WritePeerClientTarget((PeerClientRoot*)(_right), null);
         var handle = GCHandle.Alloc((object)(value));
         *(IntPtr*)(self) = (IntPtr)(handle);
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.ClrManagedStreamerClientImpl ReleaseManagedStreamerClient(msclr.nc* self)
+    internal unsafe static Networking.clr.@internal.ClrManagedStreamerClientImpl ReleaseManagedStreamerClient(msclr.ManagedStreamerClientHandle* self)
     {
-        var value = GetManagedStreamerClientTarget((ni*)(self));
-        WriteManagedStreamerClientTarget((ni*)(self), null);
+        var value = GetManagedStreamerClientTarget((ManagedStreamerClientRoot*)(self));
+        WriteManagedStreamerClientTarget((ManagedStreamerClientRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static StreamClient ReleaseStreamClient(msclr.nd* self)
+    internal unsafe static StreamClient ReleaseStreamClient(msclr.StreamClientHandle* self)
     {
-        var value = GetStreamClientTarget((nj*)(self));
-        WriteStreamClientTarget((nj*)(self), null);
+        var value = GetStreamClientTarget((StreamClientRoot*)(self));
+        WriteStreamClientTarget((StreamClientRoot*)(self), null);
         return value;
     }
 
-    internal unsafe static PeerClient ReleasePeerClient(msclr.ne* self)
+    internal unsafe static PeerClient ReleasePeerClient(msclr.PeerClientHandle* self)
     {
-        var value = GetPeerClientTarget((nk*)(self));
-        WritePeerClientTarget((nk*)(self), null);
+        var value = GetPeerClientTarget((PeerClientRoot*)(self));
+        WritePeerClientTarget((PeerClientRoot*)(self), null);
         return value;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static ni* WriteManagedStreamerClientTarget(ni* self, Networking.clr.@internal.ClrManagedStreamerClientImpl value)
+    internal unsafe static ManagedStreamerClientRoot* WriteManagedStreamerClientTarget(ManagedStreamerClientRoot* self, Networking.clr.@internal.ClrManagedStreamerClientImpl value)
     {
         IntPtr handlePointer = new IntPtr(*(long*)(self));
         var handle = (GCHandle)(handlePointer);
@@ -4979,7 +4979,7 @@ internal static partial class Module1
     internal unsafe static void FailInitOnAppDomain(LanguageSupport* self)
     {
         // The message is set before domain initialization, so a failure there reports this stage.
-        SetStringTarget((gz*)(self), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetStringTarget((StringRoot*)(self), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultDomain();
     }
 
@@ -4989,7 +4989,7 @@ internal static partial class Module1
     {
         // The message is set before the unload handler is registered, so a failure names this
         // stage.
-        SetStringTarget((gz*)(self), "The C++ module failed to load during registration for the unload events.\n");
+        SetStringTarget((StringRoot*)(self), "The C++ module failed to load during registration for the unload events.\n");
         // OnAppDomainUnload is registered as the uninitializer. It is the only path that runs exit
         // callbacks on a normal unload.
         RegisterUninitializer(new EventHandler(OnAppDomainUnload));
@@ -5079,7 +5079,7 @@ internal static partial class Module1
     {
         // This must be called before any SetStringTarget on the load-error slot, because the
         // setters require an allocated handle.
-        AllocateStringTarget((gz*)(self));
+        AllocateStringTarget((StringRoot*)(self));
         return self;
     }
 
@@ -5088,7 +5088,7 @@ internal static partial class Module1
     {
         // This frees the error-message handle and zeroes the slot. No getter may run on it
         // afterwards.
-        FreeStringTarget((gz*)(self));
+        FreeStringTarget((StringRoot*)(self));
     }
 
     [DebuggerStepThrough]
@@ -5104,7 +5104,7 @@ internal static partial class Module1
         {
             // The load error text is set before each stage, so a failure reports the stage that
             // was running at the time.
-            SetStringTarget((gz*)(self), "The C++ module failed to load.\n");
+            SetStringTarget((StringRoot*)(self), "The C++ module failed to load.\n");
             // The empty try with the work in finally makes the increment and the flag update run
             // as a constrained region. A thread abort cannot land between them, so the count and
             // the flag stay in step.
@@ -5131,7 +5131,7 @@ internal static partial class Module1
             }
             // The current error string describes the stage that failed. It becomes the message of
             // the wrapping load exception, with the original exception kept as the inner one.
-            ThrowLoadFailure(GetStringTarget((gz*)(self)), innerException);
+            ThrowLoadFailure(GetStringTarget((StringRoot*)(self)), innerException);
         }
         catch
         {
@@ -5141,13 +5141,13 @@ internal static partial class Module1
             }
             // This catch handles non-CLS exceptions, which carry no exception object, so the inner
             // exception is null.
-            ThrowLoadFailure(GetStringTarget((gz*)(self)), (System.Exception)(null));
+            ThrowLoadFailure(GetStringTarget((StringRoot*)(self)), (System.Exception)(null));
         }
     }
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static gz* AllocateStringTarget(gz* self)
+    internal unsafe static StringRoot* AllocateStringTarget(StringRoot* self)
     {
         // The load-error slot starts empty. SetStringTarget can fill it later at each stage
         // without allocating.

@@ -214,25 +214,25 @@ internal static partial class Module1
     // an owning slot disposes what it holds, then every slot frees its handle.
     internal unsafe static Networking.clr.@internal.ClrHttpClientImpl* CreateManagedStreamerHandle(Networking.clr.@internal.ClrHttpClientImpl* self, Networking.clr.@internal.ClrHttpClientImpl* other)
     {
-        ConstructStringHandle((msclr.gs*)self, (msclr.gs*)other);
-        ConstructCookieContainerHandle((msclr.gt*)self + 1, (msclr.gt*)other + 1);
-        ConstructHttpClientHandle((msclr.gu*)self + 2, (msclr.gu*)other + 2);
+        ConstructStringHandle((msclr.StringHandle*)self, (msclr.StringHandle*)other);
+        ConstructCookieContainerHandle((msclr.CookieContainerHandle*)self + 1, (msclr.CookieContainerHandle*)other + 1);
+        ConstructHttpClientHandle((msclr.HttpClientHandle*)self + 2, (msclr.HttpClientHandle*)other + 2);
         return self;
     }
 
     internal unsafe static void DestroyClrHttpClientImpl(Networking.clr.@internal.ClrHttpClientImpl* self)
     {
-        FreeStringTarget((gz*)self);
-        ResetCookieContainer((msclr.gt*)self + 1, null);
-        FreeCookieContainerTarget((ha*)self + 1);
-        ResetHttpClient((msclr.gu*)self + 2, null);
-        FreeHttpClientTarget((hb*)self + 2);
+        FreeStringTarget((StringRoot*)self);
+        ResetCookieContainer((msclr.CookieContainerHandle*)self + 1, null);
+        FreeCookieContainerTarget((CookieContainerRoot*)self + 1);
+        ResetHttpClient((msclr.HttpClientHandle*)self + 2, null);
+        FreeHttpClientTarget((HttpClientRoot*)self + 2);
     }
 
     internal unsafe static void* DeleteClrHttpContentImplWithFlag(Networking.clr.@internal.ClrHttpContentImpl* self, uint flags)
     {
-        ResetHttpContent((msclr.gr*)self, null);
-        FreeHttpContentTarget((gy*)self);
+        ResetHttpContent((msclr.HttpContentHandle*)self, null);
+        FreeHttpContentTarget((HttpContentRoot*)self);
         if (((flags & 1u) != 0u))
         {
             delete((void*)(self), 8uL);
@@ -240,49 +240,49 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static void DestroyHttpResponseTaskHandle(msclr.gq* self)
+    internal unsafe static void DestroyHttpResponseTaskHandle(msclr.HttpResponseTaskHandle* self)
     {
         ResetHttpResponseTask(self, null);
-        FreeResponseTask((hi*)self);
+        FreeResponseTask((HttpResponseTaskRoot*)self);
     }
 
     internal unsafe static Networking.clr.@internal.ClrStreamerImpl* ConstructClrStreamerImpl(Networking.clr.@internal.ClrStreamerImpl* self, Networking.clr.@internal.ClrStreamerImpl* other)
     {
-        ConstructManagedStreamerHandle((msclr.jp*)self, (msclr.jp*)other);
-        ConstructStreamServerHandle((msclr.jq*)self + 1, (msclr.jq*)other + 1);
-        ConstructPeerServerHandle((msclr.jr*)self + 2, (msclr.jr*)other + 2);
-        ConstructPeerHandle((msclr.js*)self + 3, (msclr.js*)other + 3);
+        ConstructManagedStreamerHandle((msclr.ManagedStreamerHandle*)self, (msclr.ManagedStreamerHandle*)other);
+        ConstructStreamServerHandle((msclr.StreamServerHandle*)self + 1, (msclr.StreamServerHandle*)other + 1);
+        ConstructPeerServerHandle((msclr.PeerServerHandle*)self + 2, (msclr.PeerServerHandle*)other + 2);
+        ConstructPeerHandle((msclr.PeerHandle*)self + 3, (msclr.PeerHandle*)other + 3);
         return self;
     }
 
     internal unsafe static void DestroyClrStreamerImpl(Networking.clr.@internal.ClrStreamerImpl* self)
     {
-        FreeManagedStreamerTarget((kf*)self);
-        SetStreamServerTarget((msclr.jq*)self + 1, null);
-        FreeStreamServerTarget((kg*)self + 1);
-        SetPeerServerTarget((msclr.jr*)self + 2, null);
-        FreePeerServerTarget((kh*)self + 2);
-        SetPeerTarget((msclr.js*)self + 3, null);
-        FreePeerTarget((ki*)self + 3);
+        FreeManagedStreamerTarget((ManagedStreamerRoot*)self);
+        SetStreamServerTarget((msclr.StreamServerHandle*)self + 1, null);
+        FreeStreamServerTarget((StreamServerRoot*)self + 1);
+        SetPeerServerTarget((msclr.PeerServerHandle*)self + 2, null);
+        FreePeerServerTarget((PeerServerRoot*)self + 2);
+        SetPeerTarget((msclr.PeerHandle*)self + 3, null);
+        FreePeerTarget((PeerRoot*)self + 3);
     }
 
     internal unsafe static Networking.clr.@internal.ClrStreamerClientImpl* ConstructClrStreamerClientImpl(Networking.clr.@internal.ClrStreamerClientImpl* self, Networking.clr.@internal.ClrStreamerClientImpl* other)
     {
-        ConstructManagedStreamerClientHandle((msclr.nc*)self, (msclr.nc*)other);
-        ConstructStreamClientHandle((msclr.nd*)self + 1, (msclr.nd*)other + 1);
-        ConstructPeerClientHandle((msclr.ne*)self + 2, (msclr.ne*)other + 2);
-        ConstructPeerHandle((msclr.js*)self + 3, (msclr.js*)other + 3);
+        ConstructManagedStreamerClientHandle((msclr.ManagedStreamerClientHandle*)self, (msclr.ManagedStreamerClientHandle*)other);
+        ConstructStreamClientHandle((msclr.StreamClientHandle*)self + 1, (msclr.StreamClientHandle*)other + 1);
+        ConstructPeerClientHandle((msclr.PeerClientHandle*)self + 2, (msclr.PeerClientHandle*)other + 2);
+        ConstructPeerHandle((msclr.PeerHandle*)self + 3, (msclr.PeerHandle*)other + 3);
         return self;
     }
 
     internal unsafe static void DestroyClrStreamerClientImpl(Networking.clr.@internal.ClrStreamerClientImpl* self)
     {
-        FreeManagedStreamerClientTarget((ni*)self);
-        ResetStreamClient((msclr.nd*)self + 1, null);
-        FreeStreamClientTarget((nj*)self + 1);
-        ResetPeerClient((msclr.ne*)self + 2, null);
-        FreePeerClientTarget((nk*)self + 2);
-        SetPeerTarget((msclr.js*)self + 3, null);
-        FreePeerTarget((ki*)self + 3);
+        FreeManagedStreamerClientTarget((ManagedStreamerClientRoot*)self);
+        ResetStreamClient((msclr.StreamClientHandle*)self + 1, null);
+        FreeStreamClientTarget((StreamClientRoot*)self + 1);
+        ResetPeerClient((msclr.PeerClientHandle*)self + 2, null);
+        FreePeerClientTarget((PeerClientRoot*)self + 2);
+        SetPeerTarget((msclr.PeerHandle*)self + 3, null);
+        FreePeerTarget((PeerRoot*)self + 3);
     }
 }

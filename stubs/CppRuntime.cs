@@ -138,19 +138,19 @@ namespace Standard
 
 namespace msclr
 {
-    // gcroot and auto_gcroot: one GCHandle slot each.
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gr { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gs { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gt { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gu { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct jp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct jq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct jr { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct js { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nd { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ne { }
+    // auto_gcroot handles of the managed types: one GCHandle slot each, owning what it holds.
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HttpResponseTaskHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HttpContentHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StringHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CookieContainerHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HttpClientHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ManagedStreamerHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StreamServerHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeerServerHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeerHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ManagedStreamerClientHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StreamClientHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeerClientHandle { }
 
     /// <summary>The safe-bool values: a set sentinel for true, none for false.</summary>
     internal static class _detail_class
@@ -206,19 +206,19 @@ namespace ModuleSupport
     }
 }
 
-// gcroot slots of the handle types, one GCHandle each.
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gy { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gz { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ha { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hb { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hi { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kf { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kg { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kh { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ki { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ni { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nj { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nk { }
+// gcroot roots of the managed types: the GCHandle slot inside each handle.
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HttpContentRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StringRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CookieContainerRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HttpClientRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HttpResponseTaskRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ManagedStreamerRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StreamServerRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeerServerRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeerRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ManagedStreamerClientRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StreamClientRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeerClientRoot { }
 
 internal enum __scrt_native_startup_state { uninitialized, initializing, initialized }
 
