@@ -2141,23 +2141,23 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static void NoOpRequestCallback5(Networking.clr.@internal.d.__l2.iy* self, Standard.ak* path, int first, int second, int third, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void NoOpRequestCallback5(Networking.clr.@internal.d.__l2.RequestCallback5* self, Standard.ak* path, int first, int second, int third, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static void NoOpRequestCallback4(Networking.clr.@internal.d.__l2.iz* self, Standard.ak* path, int first, int second, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void NoOpRequestCallback4(Networking.clr.@internal.d.__l2.RequestCallback4* self, Standard.ak* path, int first, int second, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static void NoOpRequestCallback2(Networking.clr.@internal.d.__l2.ja* self, Standard.ak* path, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void NoOpRequestCallback2(Networking.clr.@internal.d.__l2.RequestCallback2* self, Standard.ak* path, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static void NoOpPathCallback2(Networking.clr.@internal.d.__l2.jb* self, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void NoOpPathCallback2(Networking.clr.@internal.d.__l2.PathCallback2* self, Standard.ak* first, Standard.ak* second)
     {
     }
 
-    internal unsafe static void NoOpPathCallback3(Networking.clr.@internal.d.__l2.jc* self, Standard.ak* first, Standard.ak* second, Standard.ak* third)
+    internal unsafe static void NoOpPathCallback3(Networking.clr.@internal.d.__l2.PathCallback3* self, Standard.ak* first, Standard.ak* second, Standard.ak* third)
     {
     }
 
@@ -2985,27 +2985,27 @@ internal static partial class Module1
         return 288230376151711743uL;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* ForwardRequestCallback5(Networking.clr.@internal.d.__l2.iy* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* ForwardRequestCallback5(Networking.clr.@internal.d.__l2.RequestCallback5* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* ForwardRequestCallback4(Networking.clr.@internal.d.__l2.iz* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* ForwardRequestCallback4(Networking.clr.@internal.d.__l2.RequestCallback4* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* ForwardRequestCallback2(Networking.clr.@internal.d.__l2.ja* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* ForwardRequestCallback2(Networking.clr.@internal.d.__l2.RequestCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* ForwardPathCallback2(Networking.clr.@internal.d.__l2.jb* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* ForwardPathCallback2(Networking.clr.@internal.d.__l2.PathCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* ForwardPathCallback3(Networking.clr.@internal.d.__l2.jc* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* ForwardPathCallback3(Networking.clr.@internal.d.__l2.PathCallback3* _Arg)
     {
         return _Arg;
     }
@@ -3211,27 +3211,27 @@ internal static partial class Module1
         return true;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* ForwardRequestCallback5Alt(Networking.clr.@internal.d.__l2.iy* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* ForwardRequestCallback5Alt(Networking.clr.@internal.d.__l2.RequestCallback5* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* ForwardRequestCallback4Alt(Networking.clr.@internal.d.__l2.iz* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* ForwardRequestCallback4Alt(Networking.clr.@internal.d.__l2.RequestCallback4* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* ForwardRequestCallback2Alt(Networking.clr.@internal.d.__l2.ja* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* ForwardRequestCallback2Alt(Networking.clr.@internal.d.__l2.RequestCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* ForwardPathCallback2Alt(Networking.clr.@internal.d.__l2.jb* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* ForwardPathCallback2Alt(Networking.clr.@internal.d.__l2.PathCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* ForwardPathCallback3Alt(Networking.clr.@internal.d.__l2.jc* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* ForwardPathCallback3Alt(Networking.clr.@internal.d.__l2.PathCallback3* _Arg)
     {
         return _Arg;
     }
@@ -3351,14 +3351,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* GetPathCallback3(Standard.li* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* GetPathCallback3(Standard.li* self)
     {
-        return (Networking.clr.@internal.d.__l2.jc*)(self);
+        return (Networking.clr.@internal.d.__l2.PathCallback3*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* GetPathCallback3Alt(Standard.li* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* GetPathCallback3Alt(Standard.li* self)
     {
-        return (Networking.clr.@internal.d.__l2.jc*)(self);
+        return (Networking.clr.@internal.d.__l2.PathCallback3*)(self);
     }
 
     internal unsafe static Standard.kx* GetPathCallback3Allocator(Standard.li* self)
@@ -3371,14 +3371,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* GetPathCallback2(Standard.lk* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* GetPathCallback2(Standard.lk* self)
     {
-        return (Networking.clr.@internal.d.__l2.jb*)(self);
+        return (Networking.clr.@internal.d.__l2.PathCallback2*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* GetPathCallback2Alt(Standard.lk* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* GetPathCallback2Alt(Standard.lk* self)
     {
-        return (Networking.clr.@internal.d.__l2.jb*)(self);
+        return (Networking.clr.@internal.d.__l2.PathCallback2*)(self);
     }
 
     internal unsafe static Standard.kx* GetPathCallback2Allocator(Standard.lk* self)
@@ -3391,14 +3391,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* GetContentCallback(Standard.lm* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* GetContentCallback(Standard.lm* self)
     {
-        return (Networking.clr.@internal.d.__l2.ja*)(self);
+        return (Networking.clr.@internal.d.__l2.RequestCallback2*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* GetContentCallbackAlt(Standard.lm* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* GetContentCallbackAlt(Standard.lm* self)
     {
-        return (Networking.clr.@internal.d.__l2.ja*)(self);
+        return (Networking.clr.@internal.d.__l2.RequestCallback2*)(self);
     }
 
     internal unsafe static Standard.kx* GetContentCallbackAllocator(Standard.lm* self)
@@ -3411,14 +3411,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* GetContentCallback4(Standard.lo* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* GetContentCallback4(Standard.lo* self)
     {
-        return (Networking.clr.@internal.d.__l2.iz*)(self);
+        return (Networking.clr.@internal.d.__l2.RequestCallback4*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* GetContentCallback4Alt(Standard.lo* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* GetContentCallback4Alt(Standard.lo* self)
     {
-        return (Networking.clr.@internal.d.__l2.iz*)(self);
+        return (Networking.clr.@internal.d.__l2.RequestCallback4*)(self);
     }
 
     internal unsafe static Standard.kx* GetContentCallback4Allocator(Standard.lo* self)
@@ -3431,14 +3431,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* GetContentCallback5(Standard.lq* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* GetContentCallback5(Standard.lq* self)
     {
-        return (Networking.clr.@internal.d.__l2.iy*)(self);
+        return (Networking.clr.@internal.d.__l2.RequestCallback5*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* GetContentCallback5Alt(Standard.lq* self)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* GetContentCallback5Alt(Standard.lq* self)
     {
-        return (Networking.clr.@internal.d.__l2.iy*)(self);
+        return (Networking.clr.@internal.d.__l2.RequestCallback5*)(self);
     }
 
     internal unsafe static Standard.kx* GetContentCallback5Allocator(Standard.lq* self)
@@ -3467,7 +3467,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsContentCallback5Callable(Networking.clr.@internal.d.__l2.iy* _Arg)
+    internal unsafe static bool IsContentCallback5Callable(Networking.clr.@internal.d.__l2.RequestCallback5* _Arg)
     {
         return true;
     }
@@ -3478,7 +3478,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsContentCallback4Callable(Networking.clr.@internal.d.__l2.iz* _Arg)
+    internal unsafe static bool IsContentCallback4Callable(Networking.clr.@internal.d.__l2.RequestCallback4* _Arg)
     {
         return true;
     }
@@ -3489,7 +3489,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsContentCallbackCallable(Networking.clr.@internal.d.__l2.ja* _Arg)
+    internal unsafe static bool IsContentCallbackCallable(Networking.clr.@internal.d.__l2.RequestCallback2* _Arg)
     {
         return true;
     }
@@ -3500,7 +3500,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsPathCallback2Callable(Networking.clr.@internal.d.__l2.jb* _Arg)
+    internal unsafe static bool IsPathCallback2Callable(Networking.clr.@internal.d.__l2.PathCallback2* _Arg)
     {
         return true;
     }
@@ -3511,7 +3511,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsPathCallback3Callable(Networking.clr.@internal.d.__l2.jc* _Arg)
+    internal unsafe static bool IsPathCallback3Callable(Networking.clr.@internal.d.__l2.PathCallback3* _Arg)
     {
         return true;
     }
@@ -3541,12 +3541,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* ForwardPathCallback3Value(Networking.clr.@internal.d.__l2.jc* _Val)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* ForwardPathCallback3Value(Networking.clr.@internal.d.__l2.PathCallback3* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void AddStreamElementCount(Standard.jd tag, Networking.clr.@internal.d.__l2.jc* callback, Standard.ak* first, Standard.ak* second, Standard.ak* third)
+    internal unsafe static void AddStreamElementCount(Standard.jd tag, Networking.clr.@internal.d.__l2.PathCallback3* callback, Standard.ak* first, Standard.ak* second, Standard.ak* third)
     {
     }
 
@@ -3560,12 +3560,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* ForwardPathCallback2Value(Networking.clr.@internal.d.__l2.jb* _Val)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* ForwardPathCallback2Value(Networking.clr.@internal.d.__l2.PathCallback2* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokePathCallback2(Standard.jd tag, Networking.clr.@internal.d.__l2.jb* callback, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void InvokePathCallback2(Standard.jd tag, Networking.clr.@internal.d.__l2.PathCallback2* callback, Standard.ak* first, Standard.ak* second)
     {
     }
 
@@ -3574,12 +3574,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* ForwardContentCallbackValue(Networking.clr.@internal.d.__l2.ja* _Val)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* ForwardContentCallbackValue(Networking.clr.@internal.d.__l2.RequestCallback2* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokeContentCallback(Standard.jd tag, Networking.clr.@internal.d.__l2.ja* callback, Standard.ak* path, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void InvokeContentCallback(Standard.jd tag, Networking.clr.@internal.d.__l2.RequestCallback2* callback, Standard.ak* path, Networking.clr.ClrHttpContent* content)
     {
     }
 
@@ -3588,12 +3588,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* ForwardContentCallback4Value(Networking.clr.@internal.d.__l2.iz* _Val)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* ForwardContentCallback4Value(Networking.clr.@internal.d.__l2.RequestCallback4* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokeContentCallback4(Standard.jd tag, Networking.clr.@internal.d.__l2.iz* callback, Standard.ak* path, int* first, int* second, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void InvokeContentCallback4(Standard.jd tag, Networking.clr.@internal.d.__l2.RequestCallback4* callback, Standard.ak* path, int* first, int* second, Networking.clr.ClrHttpContent* content)
     {
     }
 
@@ -3602,12 +3602,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* ForwardContentCallback5Value(Networking.clr.@internal.d.__l2.iy* _Val)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* ForwardContentCallback5Value(Networking.clr.@internal.d.__l2.RequestCallback5* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokeContentCallback5(Standard.jd tag, Networking.clr.@internal.d.__l2.iy* callback, Standard.ak* path, int* first, int* second, int* third, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void InvokeContentCallback5(Standard.jd tag, Networking.clr.@internal.d.__l2.RequestCallback5* callback, Standard.ak* path, int* first, int* second, int* third, Networking.clr.ClrHttpContent* content)
     {
     }
 
@@ -3636,48 +3636,48 @@ internal static partial class Module1
         return (Standard.kx*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* ForwardContentCallback5Arg(Networking.clr.@internal.d.__l2.iy* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* ForwardContentCallback5Arg(Networking.clr.@internal.d.__l2.RequestCallback5* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static void CallContentCallback5(Networking.clr.@internal.d.__l2.iy* _Obj, Standard.ak* path, int* first, int* second, int* third, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void CallContentCallback5(Networking.clr.@internal.d.__l2.RequestCallback5* _Obj, Standard.ak* path, int* first, int* second, int* third, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* ForwardContentCallback4Arg(Networking.clr.@internal.d.__l2.iz* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal unsafe static void CallContentCallback4(Networking.clr.@internal.d.__l2.iz* _Obj, Standard.ak* path, int* first, int* second, Networking.clr.ClrHttpContent* content)
-    {
-    }
-
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* ForwardContentCallbackArg(Networking.clr.@internal.d.__l2.ja* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* ForwardContentCallback4Arg(Networking.clr.@internal.d.__l2.RequestCallback4* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static void CallContentCallback(Networking.clr.@internal.d.__l2.ja* _Obj, Standard.ak* path, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void CallContentCallback4(Networking.clr.@internal.d.__l2.RequestCallback4* _Obj, Standard.ak* path, int* first, int* second, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* ForwardPathCallback2Arg(Networking.clr.@internal.d.__l2.jb* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal unsafe static void CallPathCallback2(Networking.clr.@internal.d.__l2.jb* _Obj, Standard.ak* first, Standard.ak* second)
-    {
-    }
-
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* ForwardPathCallback3Arg(Networking.clr.@internal.d.__l2.jc* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* ForwardContentCallbackArg(Networking.clr.@internal.d.__l2.RequestCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static void CallPathCallback3(Networking.clr.@internal.d.__l2.jc* _Obj, Standard.ak* first, Standard.ak* second, Standard.ak* third)
+    internal unsafe static void CallContentCallback(Networking.clr.@internal.d.__l2.RequestCallback2* _Obj, Standard.ak* path, Networking.clr.ClrHttpContent* content)
+    {
+    }
+
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* ForwardPathCallback2Arg(Networking.clr.@internal.d.__l2.PathCallback2* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void CallPathCallback2(Networking.clr.@internal.d.__l2.PathCallback2* _Obj, Standard.ak* first, Standard.ak* second)
+    {
+    }
+
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* ForwardPathCallback3Arg(Networking.clr.@internal.d.__l2.PathCallback3* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void CallPathCallback3(Networking.clr.@internal.d.__l2.PathCallback3* _Obj, Standard.ak* first, Standard.ak* second, Standard.ak* third)
     {
     }
 
@@ -3687,7 +3687,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsContentCallback5Callable(Networking.clr.@internal.d.__l2.iy* callback, Standard.an tag)
+    internal unsafe static bool IsContentCallback5Callable(Networking.clr.@internal.d.__l2.RequestCallback5* callback, Standard.an tag)
     {
         return true;
     }
@@ -3703,7 +3703,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsContentCallback4Callable(Networking.clr.@internal.d.__l2.iz* callback, Standard.an tag)
+    internal unsafe static bool IsContentCallback4Callable(Networking.clr.@internal.d.__l2.RequestCallback4* callback, Standard.an tag)
     {
         return true;
     }
@@ -3714,7 +3714,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsContentCallbackCallable(Networking.clr.@internal.d.__l2.ja* callback, Standard.an tag)
+    internal unsafe static bool IsContentCallbackCallable(Networking.clr.@internal.d.__l2.RequestCallback2* callback, Standard.an tag)
     {
         return true;
     }
@@ -3725,7 +3725,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsPathCallback2Callable(Networking.clr.@internal.d.__l2.jb* callback, Standard.an tag)
+    internal unsafe static bool IsPathCallback2Callable(Networking.clr.@internal.d.__l2.PathCallback2* callback, Standard.an tag)
     {
         return true;
     }
@@ -3736,7 +3736,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsPathCallback3Callable(Networking.clr.@internal.d.__l2.jc* callback, Standard.an tag)
+    internal unsafe static bool IsPathCallback3Callable(Networking.clr.@internal.d.__l2.PathCallback3* callback, Standard.an tag)
     {
         return true;
     }
@@ -3779,23 +3779,23 @@ internal static partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void InvokeContentCallback5Target(Networking.clr.@internal.d.__l2.iy* _Obj, Standard.ak* path, int* first, int* second, int* third, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void InvokeContentCallback5Target(Networking.clr.@internal.d.__l2.RequestCallback5* _Obj, Standard.ak* path, int* first, int* second, int* third, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static void InvokeContentCallback4Target(Networking.clr.@internal.d.__l2.iz* _Obj, Standard.ak* path, int* first, int* second, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void InvokeContentCallback4Target(Networking.clr.@internal.d.__l2.RequestCallback4* _Obj, Standard.ak* path, int* first, int* second, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static void InvokeContentCallbackTarget(Networking.clr.@internal.d.__l2.ja* _Obj, Standard.ak* path, Networking.clr.ClrHttpContent* content)
+    internal unsafe static void InvokeContentCallbackTarget(Networking.clr.@internal.d.__l2.RequestCallback2* _Obj, Standard.ak* path, Networking.clr.ClrHttpContent* content)
     {
     }
 
-    internal unsafe static void InvokePathCallback2Target(Networking.clr.@internal.d.__l2.jb* _Obj, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void InvokePathCallback2Target(Networking.clr.@internal.d.__l2.PathCallback2* _Obj, Standard.ak* first, Standard.ak* second)
     {
     }
 
-    internal unsafe static void InvokePathCallback3Target(Networking.clr.@internal.d.__l2.jc* _Obj, Standard.ak* first, Standard.ak* second, Standard.ak* third)
+    internal unsafe static void InvokePathCallback3Target(Networking.clr.@internal.d.__l2.PathCallback3* _Obj, Standard.ak* first, Standard.ak* second, Standard.ak* third)
     {
     }
 
@@ -3812,27 +3812,27 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jc* ForwardPathCallback3Ref(Networking.clr.@internal.d.__l2.jc* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback3* ForwardPathCallback3Ref(Networking.clr.@internal.d.__l2.PathCallback3* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.jb* ForwardPathCallback2Ref(Networking.clr.@internal.d.__l2.jb* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.PathCallback2* ForwardPathCallback2Ref(Networking.clr.@internal.d.__l2.PathCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.ja* ForwardContentCallbackRef(Networking.clr.@internal.d.__l2.ja* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback2* ForwardContentCallbackRef(Networking.clr.@internal.d.__l2.RequestCallback2* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iz* ForwardContentCallback4Ref(Networking.clr.@internal.d.__l2.iz* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback4* ForwardContentCallback4Ref(Networking.clr.@internal.d.__l2.RequestCallback4* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.d.__l2.iy* ForwardContentCallback5Ref(Networking.clr.@internal.d.__l2.iy* _Arg)
+    internal unsafe static Networking.clr.@internal.d.__l2.RequestCallback5* ForwardContentCallback5Ref(Networking.clr.@internal.d.__l2.RequestCallback5* _Arg)
     {
         return _Arg;
     }
@@ -3845,27 +3845,27 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static Standard.li* ConstructPathCallback3Pair(Standard.li* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.jc* callback)
+    internal unsafe static Standard.li* ConstructPathCallback3Pair(Standard.li* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.PathCallback3* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lk* ConstructPathCallback2Pair(Standard.lk* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.jb* callback)
+    internal unsafe static Standard.lk* ConstructPathCallback2Pair(Standard.lk* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.PathCallback2* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lm* ConstructContentCallbackPair(Standard.lm* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.ja* callback)
+    internal unsafe static Standard.lm* ConstructContentCallbackPair(Standard.lm* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback2* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lo* ConstructContentCallback4Pair(Standard.lo* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.iz* callback)
+    internal unsafe static Standard.lo* ConstructContentCallback4Pair(Standard.lo* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback4* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lq* ConstructContentCallback5Pair(Standard.lq* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.iy* callback)
+    internal unsafe static Standard.lq* ConstructContentCallback5Pair(Standard.lq* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback5* callback)
     {
         return self;
     }
@@ -3876,52 +3876,52 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Standard.lq* ConstructContentCallback5PairAlt(Standard.lq* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.iy* callback)
+    internal unsafe static Standard.lq* ConstructContentCallback5PairAlt(Standard.lq* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback5* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lo* ConstructContentCallback4PairAlt(Standard.lo* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.iz* callback)
+    internal unsafe static Standard.lo* ConstructContentCallback4PairAlt(Standard.lo* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback4* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lm* ConstructContentCallbackPairAlt(Standard.lm* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.ja* callback)
+    internal unsafe static Standard.lm* ConstructContentCallbackPairAlt(Standard.lm* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback2* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lk* ConstructPathCallback2PairAlt(Standard.lk* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.jb* callback)
+    internal unsafe static Standard.lk* ConstructPathCallback2PairAlt(Standard.lk* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.PathCallback2* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.li* ConstructPathCallback3PairAlt(Standard.li* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.jc* callback)
+    internal unsafe static Standard.li* ConstructPathCallback3PairAlt(Standard.li* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.PathCallback3* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.li* ConstructPathCallback3PairValue(Standard.li* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.jc* callback)
+    internal unsafe static Standard.li* ConstructPathCallback3PairValue(Standard.li* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.PathCallback3* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lk* ConstructPathCallback2PairValue(Standard.lk* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.jb* callback)
+    internal unsafe static Standard.lk* ConstructPathCallback2PairValue(Standard.lk* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.PathCallback2* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lm* ConstructContentCallbackPairValue(Standard.lm* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.ja* callback)
+    internal unsafe static Standard.lm* ConstructContentCallbackPairValue(Standard.lm* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback2* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lo* ConstructContentCallback4PairValue(Standard.lo* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.iz* callback)
+    internal unsafe static Standard.lo* ConstructContentCallback4PairValue(Standard.lo* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback4* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.lq* ConstructContentCallback5PairValue(Standard.lq* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.iy* callback)
+    internal unsafe static Standard.lq* ConstructContentCallback5PairValue(Standard.lq* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.d.__l2.RequestCallback5* callback)
     {
         return self;
     }
@@ -3945,15 +3945,15 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static void NoOpClientPathCallback(Networking.clr.@internal.c.__l2.mv* self, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void NoOpClientPathCallback(Networking.clr.@internal.c.__l2.ClientPathCallback* self, Standard.ak* first, Standard.ak* second)
     {
     }
 
-    internal unsafe static void NoOpClientDataCallback(Networking.clr.@internal.c.__l2.mw* self, Standard.RawBlock24A* data, int first, int second, void* context, int third)
+    internal unsafe static void NoOpClientDataCallback(Networking.clr.@internal.c.__l2.ClientDataCallback* self, Standard.RawBlock24A* data, int first, int second, void* context, int third)
     {
     }
 
-    internal unsafe static void NoOpClientStringCallback(Networking.clr.@internal.c.__l2.mx* self, Standard.ak* value)
+    internal unsafe static void NoOpClientStringCallback(Networking.clr.@internal.c.__l2.ClientStringCallback* self, Standard.ak* value)
     {
     }
 
@@ -4251,17 +4251,17 @@ internal static partial class Module1
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* ForwardClientPathCallback(Networking.clr.@internal.c.__l2.mv* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* ForwardClientPathCallback(Networking.clr.@internal.c.__l2.ClientPathCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* ForwardClientDataCallback(Networking.clr.@internal.c.__l2.mw* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* ForwardClientDataCallback(Networking.clr.@internal.c.__l2.ClientDataCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* ForwardClientStringCallback(Networking.clr.@internal.c.__l2.mx* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* ForwardClientStringCallback(Networking.clr.@internal.c.__l2.ClientStringCallback* _Arg)
     {
         return _Arg;
     }
@@ -4377,17 +4377,17 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* ForwardClientPathCallbackAlt(Networking.clr.@internal.c.__l2.mv* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* ForwardClientPathCallbackAlt(Networking.clr.@internal.c.__l2.ClientPathCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* ForwardClientDataCallbackAlt(Networking.clr.@internal.c.__l2.mw* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* ForwardClientDataCallbackAlt(Networking.clr.@internal.c.__l2.ClientDataCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* ForwardClientStringCallbackAlt(Networking.clr.@internal.c.__l2.mx* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* ForwardClientStringCallbackAlt(Networking.clr.@internal.c.__l2.ClientStringCallback* _Arg)
     {
         return _Arg;
     }
@@ -4424,14 +4424,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* GetClientStringCallback(Standard.nv* self)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* GetClientStringCallback(Standard.nv* self)
     {
-        return (Networking.clr.@internal.c.__l2.mx*)(self);
+        return (Networking.clr.@internal.c.__l2.ClientStringCallback*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* GetClientStringCallbackAlt(Standard.nv* self)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* GetClientStringCallbackAlt(Standard.nv* self)
     {
-        return (Networking.clr.@internal.c.__l2.mx*)(self);
+        return (Networking.clr.@internal.c.__l2.ClientStringCallback*)(self);
     }
 
     internal unsafe static Standard.kx* GetClientStringCallbackAllocator(Standard.nv* self)
@@ -4444,14 +4444,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* GetClientDataCallback(Standard.nx* self)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* GetClientDataCallback(Standard.nx* self)
     {
-        return (Networking.clr.@internal.c.__l2.mw*)(self);
+        return (Networking.clr.@internal.c.__l2.ClientDataCallback*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* GetClientDataCallbackAlt(Standard.nx* self)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* GetClientDataCallbackAlt(Standard.nx* self)
     {
-        return (Networking.clr.@internal.c.__l2.mw*)(self);
+        return (Networking.clr.@internal.c.__l2.ClientDataCallback*)(self);
     }
 
     internal unsafe static Standard.kx* GetClientDataCallbackAllocator(Standard.nx* self)
@@ -4464,14 +4464,14 @@ internal static partial class Module1
         DeallocateElements((void*)(_Ptr), _Count, 16uL);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* GetClientPathCallback(Standard.nz* self)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* GetClientPathCallback(Standard.nz* self)
     {
-        return (Networking.clr.@internal.c.__l2.mv*)(self);
+        return (Networking.clr.@internal.c.__l2.ClientPathCallback*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* GetClientPathCallbackAlt(Standard.nz* self)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* GetClientPathCallbackAlt(Standard.nz* self)
     {
-        return (Networking.clr.@internal.c.__l2.mv*)(self);
+        return (Networking.clr.@internal.c.__l2.ClientPathCallback*)(self);
     }
 
     internal unsafe static Standard.kx* GetClientPathCallbackAllocator(Standard.nz* self)
@@ -4495,7 +4495,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsClientPathCallbackCallable(Networking.clr.@internal.c.__l2.mv* _Arg)
+    internal unsafe static bool IsClientPathCallbackCallable(Networking.clr.@internal.c.__l2.ClientPathCallback* _Arg)
     {
         return true;
     }
@@ -4506,7 +4506,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsClientDataCallbackCallable(Networking.clr.@internal.c.__l2.mw* _Arg)
+    internal unsafe static bool IsClientDataCallbackCallable(Networking.clr.@internal.c.__l2.ClientDataCallback* _Arg)
     {
         return true;
     }
@@ -4517,7 +4517,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsClientStringCallbackCallable(Networking.clr.@internal.c.__l2.mx* _Arg)
+    internal unsafe static bool IsClientStringCallbackCallable(Networking.clr.@internal.c.__l2.ClientStringCallback* _Arg)
     {
         return true;
     }
@@ -4532,12 +4532,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* ForwardClientStringCallbackValue(Networking.clr.@internal.c.__l2.mx* _Val)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* ForwardClientStringCallbackValue(Networking.clr.@internal.c.__l2.ClientStringCallback* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokeClientStringCallback(Standard.jd tag, Networking.clr.@internal.c.__l2.mx* callback, Standard.ak* value)
+    internal unsafe static void InvokeClientStringCallback(Standard.jd tag, Networking.clr.@internal.c.__l2.ClientStringCallback* callback, Standard.ak* value)
     {
     }
 
@@ -4546,12 +4546,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* ForwardClientDataCallbackValue(Networking.clr.@internal.c.__l2.mw* _Val)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* ForwardClientDataCallbackValue(Networking.clr.@internal.c.__l2.ClientDataCallback* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokeClientDataCallback(Standard.jd tag, Networking.clr.@internal.c.__l2.mw* callback, Standard.RawBlock24A* data, int* first, int* second, void** context, int* third)
+    internal unsafe static void InvokeClientDataCallback(Standard.jd tag, Networking.clr.@internal.c.__l2.ClientDataCallback* callback, Standard.RawBlock24A* data, int* first, int* second, void** context, int* third)
     {
     }
 
@@ -4560,12 +4560,12 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* ForwardClientPathCallbackValue(Networking.clr.@internal.c.__l2.mv* _Val)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* ForwardClientPathCallbackValue(Networking.clr.@internal.c.__l2.ClientPathCallback* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static void InvokeClientPathCallback(Standard.jd tag, Networking.clr.@internal.c.__l2.mv* callback, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void InvokeClientPathCallback(Standard.jd tag, Networking.clr.@internal.c.__l2.ClientPathCallback* callback, Standard.ak* first, Standard.ak* second)
     {
     }
 
@@ -4584,35 +4584,35 @@ internal static partial class Module1
         return (Standard.kx*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* ForwardClientPathCallbackArg(Networking.clr.@internal.c.__l2.mv* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* ForwardClientPathCallbackArg(Networking.clr.@internal.c.__l2.ClientPathCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static void CallClientPathCallback(Networking.clr.@internal.c.__l2.mv* _Obj, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void CallClientPathCallback(Networking.clr.@internal.c.__l2.ClientPathCallback* _Obj, Standard.ak* first, Standard.ak* second)
     {
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* ForwardClientDataCallbackArg(Networking.clr.@internal.c.__l2.mw* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal unsafe static void CallClientDataCallback(Networking.clr.@internal.c.__l2.mw* _Obj, Standard.RawBlock24A* data, int* first, int* second, void** context, int* third)
-    {
-    }
-
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* ForwardClientStringCallbackArg(Networking.clr.@internal.c.__l2.mx* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* ForwardClientDataCallbackArg(Networking.clr.@internal.c.__l2.ClientDataCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static void CallClientStringCallback(Networking.clr.@internal.c.__l2.mx* _Obj, Standard.ak* value)
+    internal unsafe static void CallClientDataCallback(Networking.clr.@internal.c.__l2.ClientDataCallback* _Obj, Standard.RawBlock24A* data, int* first, int* second, void** context, int* third)
+    {
+    }
+
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* ForwardClientStringCallbackArg(Networking.clr.@internal.c.__l2.ClientStringCallback* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void CallClientStringCallback(Networking.clr.@internal.c.__l2.ClientStringCallback* _Obj, Standard.ak* value)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsClientPathCallbackCallable(Networking.clr.@internal.c.__l2.mv* callback, Standard.an tag)
+    internal unsafe static bool IsClientPathCallbackCallable(Networking.clr.@internal.c.__l2.ClientPathCallback* callback, Standard.an tag)
     {
         return true;
     }
@@ -4623,7 +4623,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsClientDataCallbackCallable(Networking.clr.@internal.c.__l2.mw* callback, Standard.an tag)
+    internal unsafe static bool IsClientDataCallbackCallable(Networking.clr.@internal.c.__l2.ClientDataCallback* callback, Standard.an tag)
     {
         return true;
     }
@@ -4634,7 +4634,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsClientStringCallbackCallable(Networking.clr.@internal.c.__l2.mx* callback, Standard.an tag)
+    internal unsafe static bool IsClientStringCallbackCallable(Networking.clr.@internal.c.__l2.ClientStringCallback* callback, Standard.an tag)
     {
         return true;
     }
@@ -4644,74 +4644,74 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static void InvokeClientPathCallbackTarget(Networking.clr.@internal.c.__l2.mv* _Obj, Standard.ak* first, Standard.ak* second)
+    internal unsafe static void InvokeClientPathCallbackTarget(Networking.clr.@internal.c.__l2.ClientPathCallback* _Obj, Standard.ak* first, Standard.ak* second)
     {
     }
 
-    internal unsafe static void InvokeClientDataCallbackTarget(Networking.clr.@internal.c.__l2.mw* _Obj, Standard.RawBlock24A* data, int* first, int* second, void** context, int* third)
+    internal unsafe static void InvokeClientDataCallbackTarget(Networking.clr.@internal.c.__l2.ClientDataCallback* _Obj, Standard.RawBlock24A* data, int* first, int* second, void** context, int* third)
     {
     }
 
-    internal unsafe static void InvokeClientStringCallbackTarget(Networking.clr.@internal.c.__l2.mx* _Obj, Standard.ak* value)
+    internal unsafe static void InvokeClientStringCallbackTarget(Networking.clr.@internal.c.__l2.ClientStringCallback* _Obj, Standard.ak* value)
     {
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mx* ForwardClientStringCallbackRef(Networking.clr.@internal.c.__l2.mx* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal unsafe static Networking.clr.@internal.c.__l2.mw* ForwardClientDataCallbackRef(Networking.clr.@internal.c.__l2.mw* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientStringCallback* ForwardClientStringCallbackRef(Networking.clr.@internal.c.__l2.ClientStringCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.c.__l2.mv* ForwardClientPathCallbackRef(Networking.clr.@internal.c.__l2.mv* _Arg)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientDataCallback* ForwardClientDataCallbackRef(Networking.clr.@internal.c.__l2.ClientDataCallback* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static Standard.nv* ConstructClientStringCallbackPair(Standard.nv* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mx* callback)
+    internal unsafe static Networking.clr.@internal.c.__l2.ClientPathCallback* ForwardClientPathCallbackRef(Networking.clr.@internal.c.__l2.ClientPathCallback* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static Standard.nv* ConstructClientStringCallbackPair(Standard.nv* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientStringCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nx* ConstructClientDataCallbackPair(Standard.nx* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mw* callback)
+    internal unsafe static Standard.nx* ConstructClientDataCallbackPair(Standard.nx* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientDataCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nz* ConstructClientPathCallbackPair(Standard.nz* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mv* callback)
+    internal unsafe static Standard.nz* ConstructClientPathCallbackPair(Standard.nz* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientPathCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nz* ConstructClientPathCallbackPairAlt(Standard.nz* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mv* callback)
+    internal unsafe static Standard.nz* ConstructClientPathCallbackPairAlt(Standard.nz* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientPathCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nx* ConstructClientDataCallbackPairAlt(Standard.nx* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mw* callback)
+    internal unsafe static Standard.nx* ConstructClientDataCallbackPairAlt(Standard.nx* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientDataCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nv* ConstructClientStringCallbackPairAlt(Standard.nv* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mx* callback)
+    internal unsafe static Standard.nv* ConstructClientStringCallbackPairAlt(Standard.nv* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientStringCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nv* ConstructClientStringCallbackPairValue(Standard.nv* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mx* callback)
+    internal unsafe static Standard.nv* ConstructClientStringCallbackPairValue(Standard.nv* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientStringCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nx* ConstructClientDataCallbackPairValue(Standard.nx* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mw* callback)
+    internal unsafe static Standard.nx* ConstructClientDataCallbackPairValue(Standard.nx* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientDataCallback* callback)
     {
         return self;
     }
 
-    internal unsafe static Standard.nz* ConstructClientPathCallbackPairValue(Standard.nz* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.mv* callback)
+    internal unsafe static Standard.nz* ConstructClientPathCallbackPairValue(Standard.nz* self, Standard._One_then_variadic_args_t tag, Standard.kx* _Val1, Networking.clr.@internal.c.__l2.ClientPathCallback* callback)
     {
         return self;
     }

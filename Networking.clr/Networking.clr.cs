@@ -66,18 +66,18 @@ namespace Networking.clr.@internal
 // The request and client callbacks: closures that capture nothing.
 namespace Networking.clr.@internal.c.__l2
 {
-    internal struct mv { }
-    internal struct mw { }
-    internal struct mx { }
+    internal struct ClientPathCallback { }
+    internal struct ClientDataCallback { }
+    internal struct ClientStringCallback { }
 }
 
 namespace Networking.clr.@internal.d.__l2
 {
-    internal struct iy { }
-    internal struct iz { }
-    internal struct ja { }
-    internal struct jb { }
-    internal struct jc { }
+    internal struct RequestCallback5 { }
+    internal struct RequestCallback4 { }
+    internal struct RequestCallback2 { }
+    internal struct PathCallback2 { }
+    internal struct PathCallback3 { }
 }
 
 internal static partial class Module1
