@@ -831,7 +831,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsHttpResponseTaskNull(msclr.HttpResponseTaskHandle* self)
+    internal unsafe static bool HasHttpResponseTask(msclr.HttpResponseTaskHandle* self)
     {
         var hasValue = (GetResponseTask((HttpResponseTaskRoot*)(self)) == null) ? 0 : 1;
         return (byte)(hasValue) != 0;
@@ -1010,7 +1010,7 @@ internal static partial class Module1
             // A null from the allocator yields null instead of an exception.
             if ((memory != null))
             {
-                result = CreateManagedStreamerHandle(memory, i_pImpl);
+                result = ConstructClrHttpClientImpl(memory, i_pImpl);
             }
             else
             {
@@ -1288,7 +1288,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsHttpContentNull(msclr.HttpResponseTaskHandle* self)
+    internal unsafe static bool IsHttpResponseTaskNull(msclr.HttpResponseTaskHandle* self)
     {
         var hasValue = (GetResponseTask((HttpResponseTaskRoot*)(self)) == null) ? 0 : 1;
         // This returns true when no response task is stored.
@@ -1414,11 +1414,9 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsEqualHandle(Standard.hm* self, Standard.hm* _Right)
+    internal unsafe static bool IsNotEqualHandle(Standard.hm* self, Standard.hm* _Right)
     {
         var isEqual = (*(long*)(self) == *(long*)(_Right) ? 1 : 0);
-        // This returns true when the two handles differ, which makes it the inequality test
-        // despite the name.
         return (byte)((byte)(isEqual) == 0 ? 1 : 0) != 0;
     }
 
@@ -1676,7 +1674,7 @@ internal static partial class Module1
 
     internal unsafe static Networking.clr.@internal.ClrHttpReplyImpl* ConstructClrHttpReplyImpl(Networking.clr.@internal.ClrHttpReplyImpl* self)
     {
-        // The reply slot starts as a handle with a null target. IsHttpResponseTaskNull then
+        // The reply slot starts as a handle with a null target. HasHttpResponseTask then
         // reports false until a task is stored.
         var handle = GCHandle.Alloc((object)(null));
         *(IntPtr*)(self) = (IntPtr)(handle);
@@ -2123,7 +2121,7 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.ClrBlock24E* AssignStreamerClient(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
+    internal unsafe static Networking.clr.ClrBlock24E* ConstructClrBlock24E(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
     {
         MoveImplBlock24E((Networking.clr.@internal.ImplBlock24E*)(other), (Networking.clr.@internal.ImplBlock24E*)(self));
         return self;
@@ -2135,7 +2133,7 @@ internal static partial class Module1
         return self;
     }
 
-    internal unsafe static Networking.clr.ClrBlock24E* CopyStreamerFromPtr(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
+    internal unsafe static Networking.clr.ClrBlock24E* CopyAssignClrBlock24E(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
     {
         CopyImplBlock24E((Networking.clr.@internal.ImplBlock24E*)(self), (Networking.clr.@internal.ImplBlock24E*)(other));
         return self;
@@ -2180,7 +2178,7 @@ internal static partial class Module1
 
     internal unsafe static msclr.StreamServerHandle* AssignStreamServer(msclr.StreamServerHandle* self, StreamServer _right)
     {
-        SetStreamServerTarget(self, _right);
+        ResetStreamServer(self, _right);
         return self;
     }
 
@@ -2220,7 +2218,7 @@ internal static partial class Module1
 
     internal unsafe static msclr.PeerServerHandle* AssignPeerServer(msclr.PeerServerHandle* self, PeerServer _right)
     {
-        SetPeerServerTarget(self, _right);
+        ResetPeerServer(self, _right);
         return self;
     }
 
@@ -2238,7 +2236,7 @@ internal static partial class Module1
 
     internal unsafe static msclr.PeerHandle* AssignPeer(msclr.PeerHandle* self, Peer _right)
     {
-        SetPeerTarget(self, _right);
+        ResetPeer(self, _right);
         return self;
     }
 
@@ -2288,7 +2286,7 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.@internal.ImplBlock24E* AssignManagedStreamer(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* i_pimpl)
+    internal unsafe static Networking.clr.@internal.ImplBlock24E* ConstructImplBlock24E(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* i_pimpl)
     {
         MoveImplBlock24E(i_pimpl, self);
         return self;
@@ -2427,7 +2425,7 @@ internal static partial class Module1
 
     internal unsafe static msclr.StreamServerHandle* AssignStreamServerAlt(msclr.StreamServerHandle* self, StreamServer _right)
     {
-        SetStreamServerTarget(self, _right);
+        ResetStreamServer(self, _right);
         return self;
     }
 
@@ -2465,7 +2463,7 @@ internal static partial class Module1
 
     internal unsafe static msclr.PeerServerHandle* AssignPeerServerAlt(msclr.PeerServerHandle* self, PeerServer _right)
     {
-        SetPeerServerTarget(self, _right);
+        ResetPeerServer(self, _right);
         return self;
     }
 
@@ -2503,7 +2501,7 @@ internal static partial class Module1
 
     internal unsafe static msclr.PeerHandle* AssignPeerAlt(msclr.PeerHandle* self, Peer _right)
     {
-        SetPeerTarget(self, _right);
+        ResetPeer(self, _right);
         return self;
     }
 
@@ -2590,7 +2588,7 @@ internal static partial class Module1
     {
     }
 
-    internal unsafe static void SetStreamServerTarget(msclr.StreamServerHandle* self, StreamServer _new_ptr)
+    internal unsafe static void ResetStreamServer(msclr.StreamServerHandle* self, StreamServer _new_ptr)
     {
         // Assigning the same server again is a no-op, so a live server is not disposed by a
         // self-assignment.
@@ -2611,7 +2609,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void SetPeerServerTarget(msclr.PeerServerHandle* self, PeerServer _new_ptr)
+    internal unsafe static void ResetPeerServer(msclr.PeerServerHandle* self, PeerServer _new_ptr)
     {
         // The same replace-and-dispose rule applies to the peer server slot.
         if (((object)GetPeerServerTarget((PeerServerRoot*)(self)) != (object)_new_ptr))
@@ -2629,7 +2627,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void SetPeerTarget(msclr.PeerHandle* self, Peer _new_ptr)
+    internal unsafe static void ResetPeer(msclr.PeerHandle* self, Peer _new_ptr)
     {
         // The same replace-and-dispose rule applies to the peer slot.
         if (((object)GetPeerTarget((PeerRoot*)(self)) != (object)_new_ptr))

@@ -212,7 +212,7 @@ internal static partial class Module1
 
     // The impls are moved slot by slot, as the written handle moves do, and destroyed slot by slot:
     // an owning slot disposes what it holds, then every slot frees its handle.
-    internal unsafe static Networking.clr.@internal.ClrHttpClientImpl* CreateManagedStreamerHandle(Networking.clr.@internal.ClrHttpClientImpl* self, Networking.clr.@internal.ClrHttpClientImpl* other)
+    internal unsafe static Networking.clr.@internal.ClrHttpClientImpl* ConstructClrHttpClientImpl(Networking.clr.@internal.ClrHttpClientImpl* self, Networking.clr.@internal.ClrHttpClientImpl* other)
     {
         ConstructStringHandle((msclr.StringHandle*)self, (msclr.StringHandle*)other);
         ConstructCookieContainerHandle((msclr.CookieContainerHandle*)self + 1, (msclr.CookieContainerHandle*)other + 1);
@@ -258,11 +258,11 @@ internal static partial class Module1
     internal unsafe static void DestroyClrStreamerImpl(Networking.clr.@internal.ClrStreamerImpl* self)
     {
         FreeManagedStreamerTarget((ManagedStreamerRoot*)self);
-        SetStreamServerTarget((msclr.StreamServerHandle*)self + 1, null);
+        ResetStreamServer((msclr.StreamServerHandle*)self + 1, null);
         FreeStreamServerTarget((StreamServerRoot*)self + 1);
-        SetPeerServerTarget((msclr.PeerServerHandle*)self + 2, null);
+        ResetPeerServer((msclr.PeerServerHandle*)self + 2, null);
         FreePeerServerTarget((PeerServerRoot*)self + 2);
-        SetPeerTarget((msclr.PeerHandle*)self + 3, null);
+        ResetPeer((msclr.PeerHandle*)self + 3, null);
         FreePeerTarget((PeerRoot*)self + 3);
     }
 
@@ -282,7 +282,7 @@ internal static partial class Module1
         FreeStreamClientTarget((StreamClientRoot*)self + 1);
         ResetPeerClient((msclr.PeerClientHandle*)self + 2, null);
         FreePeerClientTarget((PeerClientRoot*)self + 2);
-        SetPeerTarget((msclr.PeerHandle*)self + 3, null);
+        ResetPeer((msclr.PeerHandle*)self + 3, null);
         FreePeerTarget((PeerRoot*)self + 3);
     }
 }
