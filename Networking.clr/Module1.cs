@@ -500,76 +500,76 @@ internal static partial class Module1
     [SpecialName]
     internal unsafe static Networking.clr.ClrBlock24A* ConstructClrBlock24A(Networking.clr.ClrBlock24A* self, Networking.clr.ClrBlock24A* other)
     {
-        MoveImplBlock24A((Networking.clr.@internal.ImplBlock24A*)(other), (Networking.clr.@internal.ImplBlock24A*)(self));
+        MoveClrHttpClientPimpl((Networking.clr.@internal.ClrHttpClientPimpl*)(other), (Networking.clr.@internal.ClrHttpClientPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24A* MoveAssignClrBlock24A(Networking.clr.ClrBlock24A* self, Networking.clr.ClrBlock24A* other)
     {
-        MoveAssignImplBlock24A((Networking.clr.@internal.ImplBlock24A*)(self), (Networking.clr.@internal.ImplBlock24A*)(other));
+        MoveAssignClrHttpClientPimpl((Networking.clr.@internal.ClrHttpClientPimpl*)(self), (Networking.clr.@internal.ClrHttpClientPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24A* CopyAssignClrBlock24A(Networking.clr.ClrBlock24A* self, Networking.clr.ClrBlock24A* other)
     {
-        CopyImplBlock24A((Networking.clr.@internal.ImplBlock24A*)(self), (Networking.clr.@internal.ImplBlock24A*)(other));
+        CopyClrHttpClientPimpl((Networking.clr.@internal.ClrHttpClientPimpl*)(self), (Networking.clr.@internal.ClrHttpClientPimpl*)(other));
         return self;
     }
 
     [SpecialName]
     internal unsafe static Networking.clr.ClrHttpClient* ConstructClrHttpClient(Networking.clr.ClrHttpClient* self, Networking.clr.ClrHttpClient* other)
     {
-        MoveImplBlock24A((Networking.clr.@internal.ImplBlock24A*)(other), (Networking.clr.@internal.ImplBlock24A*)(self));
+        MoveClrHttpClientPimpl((Networking.clr.@internal.ClrHttpClientPimpl*)(other), (Networking.clr.@internal.ClrHttpClientPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrHttpClient* MoveAssignClrHttpClient(Networking.clr.ClrHttpClient* self, Networking.clr.ClrHttpClient* other)
     {
-        MoveAssignImplBlock24A((Networking.clr.@internal.ImplBlock24A*)(self), (Networking.clr.@internal.ImplBlock24A*)(other));
+        MoveAssignClrHttpClientPimpl((Networking.clr.@internal.ClrHttpClientPimpl*)(self), (Networking.clr.@internal.ClrHttpClientPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrHttpClient* CopyAssignClrHttpClient(Networking.clr.ClrHttpClient* self, Networking.clr.ClrHttpClient* other)
     {
-        CopyImplBlock24A((Networking.clr.@internal.ImplBlock24A*)(self), (Networking.clr.@internal.ImplBlock24A*)(other));
+        CopyClrHttpClientPimpl((Networking.clr.@internal.ClrHttpClientPimpl*)(self), (Networking.clr.@internal.ClrHttpClientPimpl*)(other));
         return self;
     }
 
     [SpecialName]
     internal unsafe static Networking.clr.ClrBlock24B* ConstructClrBlock24B(Networking.clr.ClrBlock24B* self, Networking.clr.ClrBlock24B* other)
     {
-        MoveImplBlock24B((Networking.clr.@internal.ImplBlock24B*)(other), (Networking.clr.@internal.ImplBlock24B*)(self));
+        MoveClrHttpContentPimpl((Networking.clr.@internal.ClrHttpContentPimpl*)(other), (Networking.clr.@internal.ClrHttpContentPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24B* MoveAssignClrBlock24B(Networking.clr.ClrBlock24B* self, Networking.clr.ClrBlock24B* other)
     {
-        MoveAssignImplBlock24B((Networking.clr.@internal.ImplBlock24B*)(self), (Networking.clr.@internal.ImplBlock24B*)(other));
+        MoveAssignClrHttpContentPimpl((Networking.clr.@internal.ClrHttpContentPimpl*)(self), (Networking.clr.@internal.ClrHttpContentPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24B* CopyAssignClrBlock24B(Networking.clr.ClrBlock24B* self, Networking.clr.ClrBlock24B* other)
     {
-        CopyImplBlock24B((Networking.clr.@internal.ImplBlock24B*)(self), (Networking.clr.@internal.ImplBlock24B*)(other));
+        CopyClrHttpContentPimpl((Networking.clr.@internal.ClrHttpContentPimpl*)(self), (Networking.clr.@internal.ClrHttpContentPimpl*)(other));
         return self;
     }
 
     [SpecialName]
     internal unsafe static Networking.clr.ClrHttpContent* ConstructClrHttpContent(Networking.clr.ClrHttpContent* self, Networking.clr.ClrHttpContent* other)
     {
-        MoveImplBlock24B((Networking.clr.@internal.ImplBlock24B*)(other), (Networking.clr.@internal.ImplBlock24B*)(self));
+        MoveClrHttpContentPimpl((Networking.clr.@internal.ClrHttpContentPimpl*)(other), (Networking.clr.@internal.ClrHttpContentPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrHttpContent* MoveAssignClrHttpContent(Networking.clr.ClrHttpContent* self, Networking.clr.ClrHttpContent* other)
     {
-        MoveAssignImplBlock24B((Networking.clr.@internal.ImplBlock24B*)(self), (Networking.clr.@internal.ImplBlock24B*)(other));
+        MoveAssignClrHttpContentPimpl((Networking.clr.@internal.ClrHttpContentPimpl*)(self), (Networking.clr.@internal.ClrHttpContentPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrHttpContent* CopyAssignClrHttpContent(Networking.clr.ClrHttpContent* self, Networking.clr.ClrHttpContent* other)
     {
-        CopyImplBlock24B((Networking.clr.@internal.ImplBlock24B*)(self), (Networking.clr.@internal.ImplBlock24B*)(other));
+        CopyClrHttpContentPimpl((Networking.clr.@internal.ClrHttpContentPimpl*)(self), (Networking.clr.@internal.ClrHttpContentPimpl*)(other));
         return self;
     }
 
@@ -582,32 +582,32 @@ internal static partial class Module1
     [SpecialName]
     internal unsafe static Networking.clr.ClrBlock24C* ConstructClrBlock24C(Networking.clr.ClrBlock24C* self, Networking.clr.ClrBlock24C* other)
     {
-        MoveImplBlock24C((Networking.clr.@internal.ImplBlock24C*)(other), (Networking.clr.@internal.ImplBlock24C*)(self));
+        MoveClrHttpReplyPimpl((Networking.clr.@internal.ClrHttpReplyPimpl*)(other), (Networking.clr.@internal.ClrHttpReplyPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24C* MoveAssignClrBlock24C(Networking.clr.ClrBlock24C* self, Networking.clr.ClrBlock24C* other)
     {
-        MoveAssignImplBlock24C((Networking.clr.@internal.ImplBlock24C*)(self), (Networking.clr.@internal.ImplBlock24C*)(other));
+        MoveAssignClrHttpReplyPimpl((Networking.clr.@internal.ClrHttpReplyPimpl*)(self), (Networking.clr.@internal.ClrHttpReplyPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24C* CopyAssignClrBlock24C(Networking.clr.ClrBlock24C* self, Networking.clr.ClrBlock24C* other)
     {
-        CopyImplBlock24C((Networking.clr.@internal.ImplBlock24C*)(self), (Networking.clr.@internal.ImplBlock24C*)(other));
+        CopyClrHttpReplyPimpl((Networking.clr.@internal.ClrHttpReplyPimpl*)(self), (Networking.clr.@internal.ClrHttpReplyPimpl*)(other));
         return self;
     }
 
     [SpecialName]
     internal unsafe static Networking.clr.ClrHttpReply* ConstructClrHttpReply(Networking.clr.ClrHttpReply* self, Networking.clr.ClrHttpReply* other)
     {
-        MoveImplBlock24C((Networking.clr.@internal.ImplBlock24C*)(other), (Networking.clr.@internal.ImplBlock24C*)(self));
+        MoveClrHttpReplyPimpl((Networking.clr.@internal.ClrHttpReplyPimpl*)(other), (Networking.clr.@internal.ClrHttpReplyPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrHttpReply* MoveAssignClrHttpReply(Networking.clr.ClrHttpReply* self, Networking.clr.ClrHttpReply* other)
     {
-        MoveAssignImplBlock24C((Networking.clr.@internal.ImplBlock24C*)(self), (Networking.clr.@internal.ImplBlock24C*)(other));
+        MoveAssignClrHttpReplyPimpl((Networking.clr.@internal.ClrHttpReplyPimpl*)(self), (Networking.clr.@internal.ClrHttpReplyPimpl*)(other));
         return self;
     }
 
@@ -666,23 +666,23 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.@internal.ImplBlock24C* ConstructImplBlock24C(Networking.clr.@internal.ImplBlock24C* self, Networking.clr.@internal.ImplBlock24C* i_pimpl)
+    internal unsafe static Networking.clr.@internal.ClrHttpReplyPimpl* ConstructClrHttpReplyPimpl(Networking.clr.@internal.ClrHttpReplyPimpl* self, Networking.clr.@internal.ClrHttpReplyPimpl* i_pimpl)
     {
-        MoveImplBlock24C(i_pimpl, self);
+        MoveClrHttpReplyPimpl(i_pimpl, self);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.@internal.ImplBlock24B* ConstructImplBlock24B(Networking.clr.@internal.ImplBlock24B* self, Networking.clr.@internal.ImplBlock24B* i_pimpl)
+    internal unsafe static Networking.clr.@internal.ClrHttpContentPimpl* ConstructClrHttpContentPimpl(Networking.clr.@internal.ClrHttpContentPimpl* self, Networking.clr.@internal.ClrHttpContentPimpl* i_pimpl)
     {
-        MoveImplBlock24B(i_pimpl, self);
+        MoveClrHttpContentPimpl(i_pimpl, self);
         return self;
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.@internal.ImplBlock24A* ConstructImplBlock24A(Networking.clr.@internal.ImplBlock24A* self, Networking.clr.@internal.ImplBlock24A* i_pimpl)
+    internal unsafe static Networking.clr.@internal.ClrHttpClientPimpl* ConstructClrHttpClientPimpl(Networking.clr.@internal.ClrHttpClientPimpl* self, Networking.clr.@internal.ClrHttpClientPimpl* i_pimpl)
     {
-        MoveImplBlock24A(i_pimpl, self);
+        MoveClrHttpClientPimpl(i_pimpl, self);
         return self;
     }
 
@@ -897,7 +897,7 @@ internal static partial class Module1
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.ImplBlock24A* ForwardImplBlock24A(Networking.clr.@internal.ImplBlock24A* _Arg)
+    internal unsafe static Networking.clr.@internal.ClrHttpClientPimpl* ForwardClrHttpClientPimpl(Networking.clr.@internal.ClrHttpClientPimpl* _Arg)
     {
         return _Arg;
     }
@@ -1179,7 +1179,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static Networking.clr.@internal.ImplBlock24B* ForwardImplBlock24B(Networking.clr.@internal.ImplBlock24B* _Arg)
+    internal unsafe static Networking.clr.@internal.ClrHttpContentPimpl* ForwardClrHttpContentPimpl(Networking.clr.@internal.ClrHttpContentPimpl* _Arg)
     {
         return _Arg;
     }
@@ -1600,7 +1600,7 @@ internal static partial class Module1
         return _Arg;
     }
 
-    internal unsafe static Networking.clr.@internal.ImplBlock24C* ForwardImplBlock24C(Networking.clr.@internal.ImplBlock24C* _Arg)
+    internal unsafe static Networking.clr.@internal.ClrHttpReplyPimpl* ForwardClrHttpReplyPimpl(Networking.clr.@internal.ClrHttpReplyPimpl* _Arg)
     {
         return _Arg;
     }
@@ -2123,19 +2123,19 @@ internal static partial class Module1
     [SpecialName]
     internal unsafe static Networking.clr.ClrBlock24E* ConstructClrBlock24E(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
     {
-        MoveImplBlock24E((Networking.clr.@internal.ImplBlock24E*)(other), (Networking.clr.@internal.ImplBlock24E*)(self));
+        MoveClrStreamerPimpl((Networking.clr.@internal.ClrStreamerPimpl*)(other), (Networking.clr.@internal.ClrStreamerPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24E* MoveAssignClrBlock24E(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
     {
-        MoveAssignImplBlock24E((Networking.clr.@internal.ImplBlock24E*)(self), (Networking.clr.@internal.ImplBlock24E*)(other));
+        MoveAssignClrStreamerPimpl((Networking.clr.@internal.ClrStreamerPimpl*)(self), (Networking.clr.@internal.ClrStreamerPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24E* CopyAssignClrBlock24E(Networking.clr.ClrBlock24E* self, Networking.clr.ClrBlock24E* other)
     {
-        CopyImplBlock24E((Networking.clr.@internal.ImplBlock24E*)(self), (Networking.clr.@internal.ImplBlock24E*)(other));
+        CopyClrStreamerPimpl((Networking.clr.@internal.ClrStreamerPimpl*)(self), (Networking.clr.@internal.ClrStreamerPimpl*)(other));
         return self;
     }
 
@@ -2286,9 +2286,9 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.@internal.ImplBlock24E* ConstructImplBlock24E(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* i_pimpl)
+    internal unsafe static Networking.clr.@internal.ClrStreamerPimpl* ConstructClrStreamerPimpl(Networking.clr.@internal.ClrStreamerPimpl* self, Networking.clr.@internal.ClrStreamerPimpl* i_pimpl)
     {
-        MoveImplBlock24E(i_pimpl, self);
+        MoveClrStreamerPimpl(i_pimpl, self);
         return self;
     }
 
@@ -2858,7 +2858,7 @@ internal static partial class Module1
         return UninitializedCopyPathIterators(_First, _Last, _Ptr, (Standard.hu*)(self));
     }
 
-    internal unsafe static Networking.clr.@internal.ImplBlock24E* ForwardImplBlock24E(Networking.clr.@internal.ImplBlock24E* _Arg)
+    internal unsafe static Networking.clr.@internal.ClrStreamerPimpl* ForwardClrStreamerPimpl(Networking.clr.@internal.ClrStreamerPimpl* _Arg)
     {
         return _Arg;
     }
@@ -3927,19 +3927,19 @@ internal static partial class Module1
     [SpecialName]
     internal unsafe static Networking.clr.ClrBlock24D* ConstructClrBlock24D(Networking.clr.ClrBlock24D* self, Networking.clr.ClrBlock24D* other)
     {
-        MoveImplBlock24D((Networking.clr.@internal.ImplBlock24D*)(other), (Networking.clr.@internal.ImplBlock24D*)(self));
+        MoveClrStreamerClientPimpl((Networking.clr.@internal.ClrStreamerClientPimpl*)(other), (Networking.clr.@internal.ClrStreamerClientPimpl*)(self));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24D* MoveAssignClrBlock24D(Networking.clr.ClrBlock24D* self, Networking.clr.ClrBlock24D* other)
     {
-        MoveAssignImplBlock24D((Networking.clr.@internal.ImplBlock24D*)(self), (Networking.clr.@internal.ImplBlock24D*)(other));
+        MoveAssignClrStreamerClientPimpl((Networking.clr.@internal.ClrStreamerClientPimpl*)(self), (Networking.clr.@internal.ClrStreamerClientPimpl*)(other));
         return self;
     }
 
     internal unsafe static Networking.clr.ClrBlock24D* CopyAssignClrBlock24D(Networking.clr.ClrBlock24D* self, Networking.clr.ClrBlock24D* other)
     {
-        CopyImplBlock24D((Networking.clr.@internal.ImplBlock24D*)(self), (Networking.clr.@internal.ImplBlock24D*)(other));
+        CopyClrStreamerClientPimpl((Networking.clr.@internal.ClrStreamerClientPimpl*)(self), (Networking.clr.@internal.ClrStreamerClientPimpl*)(other));
         return self;
     }
 
@@ -4024,9 +4024,9 @@ internal static partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static Networking.clr.@internal.ImplBlock24D* ConstructImplBlock24D(Networking.clr.@internal.ImplBlock24D* self, Networking.clr.@internal.ImplBlock24D* i_pimpl)
+    internal unsafe static Networking.clr.@internal.ClrStreamerClientPimpl* ConstructClrStreamerClientPimpl(Networking.clr.@internal.ClrStreamerClientPimpl* self, Networking.clr.@internal.ClrStreamerClientPimpl* i_pimpl)
     {
-        MoveImplBlock24D(i_pimpl, self);
+        MoveClrStreamerClientPimpl(i_pimpl, self);
         return self;
     }
 
@@ -4234,7 +4234,7 @@ internal static partial class Module1
         return (void*)(self);
     }
 
-    internal unsafe static Networking.clr.@internal.ImplBlock24D* ForwardImplBlock24D(Networking.clr.@internal.ImplBlock24D* _Arg)
+    internal unsafe static Networking.clr.@internal.ClrStreamerClientPimpl* ForwardClrStreamerClientPimpl(Networking.clr.@internal.ClrStreamerClientPimpl* _Arg)
     {
         return _Arg;
     }

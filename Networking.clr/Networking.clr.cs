@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Networking.clr
 {
-    // The native-facing classes: each holds the impl block of its impl.
+    // The native-facing classes: each holds the pimpl of its impl.
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24A { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24B { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrBlock24C { }
@@ -28,12 +28,12 @@ namespace Networking.clr
 
 namespace Networking.clr.@internal
 {
-    // An impl block holds the pointer to its impl at 0.
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24A { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24B { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24C { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24D { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ImplBlock24E { }
+    // A pimpl holds the pointer to its impl at 0.
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpClientPimpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpContentPimpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpReplyPimpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrStreamerClientPimpl { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrStreamerPimpl { }
 
     // The impls: handle slots first, in the order their handle types are written.
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ClrHttpClientImpl { }
@@ -82,7 +82,7 @@ namespace Networking.clr.@internal.d.__l2
 
 internal static partial class Module1
 {
-    // An impl block moves by handing its impl pointer over; assigning deletes the impl it held,
+    // A pimpl moves by handing its impl pointer over; assigning deletes the impl it held,
     // and copying makes a new impl from the other one's through the impl's own create.
     internal unsafe static void MoveImplPointer(void** other, void** self)
     {
@@ -90,12 +90,12 @@ internal static partial class Module1
         *other = null;
     }
 
-    internal unsafe static void MoveImplBlock24A(Networking.clr.@internal.ImplBlock24A* other, Networking.clr.@internal.ImplBlock24A* self)
+    internal unsafe static void MoveClrHttpClientPimpl(Networking.clr.@internal.ClrHttpClientPimpl* other, Networking.clr.@internal.ClrHttpClientPimpl* self)
     {
         MoveImplPointer((void**)other, (void**)self);
     }
 
-    internal unsafe static void MoveAssignImplBlock24A(Networking.clr.@internal.ImplBlock24A* self, Networking.clr.@internal.ImplBlock24A* other)
+    internal unsafe static void MoveAssignClrHttpClientPimpl(Networking.clr.@internal.ClrHttpClientPimpl* self, Networking.clr.@internal.ClrHttpClientPimpl* other)
     {
         if (self != other)
         {
@@ -104,7 +104,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void CopyImplBlock24A(Networking.clr.@internal.ImplBlock24A* self, Networking.clr.@internal.ImplBlock24A* other)
+    internal unsafe static void CopyClrHttpClientPimpl(Networking.clr.@internal.ClrHttpClientPimpl* self, Networking.clr.@internal.ClrHttpClientPimpl* other)
     {
         if (self != other)
         {
@@ -114,12 +114,12 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void MoveImplBlock24B(Networking.clr.@internal.ImplBlock24B* other, Networking.clr.@internal.ImplBlock24B* self)
+    internal unsafe static void MoveClrHttpContentPimpl(Networking.clr.@internal.ClrHttpContentPimpl* other, Networking.clr.@internal.ClrHttpContentPimpl* self)
     {
         MoveImplPointer((void**)other, (void**)self);
     }
 
-    internal unsafe static void MoveAssignImplBlock24B(Networking.clr.@internal.ImplBlock24B* self, Networking.clr.@internal.ImplBlock24B* other)
+    internal unsafe static void MoveAssignClrHttpContentPimpl(Networking.clr.@internal.ClrHttpContentPimpl* self, Networking.clr.@internal.ClrHttpContentPimpl* other)
     {
         if (self != other)
         {
@@ -128,7 +128,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void CopyImplBlock24B(Networking.clr.@internal.ImplBlock24B* self, Networking.clr.@internal.ImplBlock24B* other)
+    internal unsafe static void CopyClrHttpContentPimpl(Networking.clr.@internal.ClrHttpContentPimpl* self, Networking.clr.@internal.ClrHttpContentPimpl* other)
     {
         if (self != other)
         {
@@ -138,12 +138,12 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void MoveImplBlock24C(Networking.clr.@internal.ImplBlock24C* other, Networking.clr.@internal.ImplBlock24C* self)
+    internal unsafe static void MoveClrHttpReplyPimpl(Networking.clr.@internal.ClrHttpReplyPimpl* other, Networking.clr.@internal.ClrHttpReplyPimpl* self)
     {
         MoveImplPointer((void**)other, (void**)self);
     }
 
-    internal unsafe static void MoveAssignImplBlock24C(Networking.clr.@internal.ImplBlock24C* self, Networking.clr.@internal.ImplBlock24C* other)
+    internal unsafe static void MoveAssignClrHttpReplyPimpl(Networking.clr.@internal.ClrHttpReplyPimpl* self, Networking.clr.@internal.ClrHttpReplyPimpl* other)
     {
         if (self != other)
         {
@@ -152,7 +152,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void CopyImplBlock24C(Networking.clr.@internal.ImplBlock24C* self, Networking.clr.@internal.ImplBlock24C* other)
+    internal unsafe static void CopyClrHttpReplyPimpl(Networking.clr.@internal.ClrHttpReplyPimpl* self, Networking.clr.@internal.ClrHttpReplyPimpl* other)
     {
         if (self != other)
         {
@@ -162,12 +162,12 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void MoveImplBlock24D(Networking.clr.@internal.ImplBlock24D* other, Networking.clr.@internal.ImplBlock24D* self)
+    internal unsafe static void MoveClrStreamerClientPimpl(Networking.clr.@internal.ClrStreamerClientPimpl* other, Networking.clr.@internal.ClrStreamerClientPimpl* self)
     {
         MoveImplPointer((void**)other, (void**)self);
     }
 
-    internal unsafe static void MoveAssignImplBlock24D(Networking.clr.@internal.ImplBlock24D* self, Networking.clr.@internal.ImplBlock24D* other)
+    internal unsafe static void MoveAssignClrStreamerClientPimpl(Networking.clr.@internal.ClrStreamerClientPimpl* self, Networking.clr.@internal.ClrStreamerClientPimpl* other)
     {
         if (self != other)
         {
@@ -176,7 +176,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void CopyImplBlock24D(Networking.clr.@internal.ImplBlock24D* self, Networking.clr.@internal.ImplBlock24D* other)
+    internal unsafe static void CopyClrStreamerClientPimpl(Networking.clr.@internal.ClrStreamerClientPimpl* self, Networking.clr.@internal.ClrStreamerClientPimpl* other)
     {
         if (self != other)
         {
@@ -186,12 +186,12 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void MoveImplBlock24E(Networking.clr.@internal.ImplBlock24E* other, Networking.clr.@internal.ImplBlock24E* self)
+    internal unsafe static void MoveClrStreamerPimpl(Networking.clr.@internal.ClrStreamerPimpl* other, Networking.clr.@internal.ClrStreamerPimpl* self)
     {
         MoveImplPointer((void**)other, (void**)self);
     }
 
-    internal unsafe static void MoveAssignImplBlock24E(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* other)
+    internal unsafe static void MoveAssignClrStreamerPimpl(Networking.clr.@internal.ClrStreamerPimpl* self, Networking.clr.@internal.ClrStreamerPimpl* other)
     {
         if (self != other)
         {
@@ -200,7 +200,7 @@ internal static partial class Module1
         }
     }
 
-    internal unsafe static void CopyImplBlock24E(Networking.clr.@internal.ImplBlock24E* self, Networking.clr.@internal.ImplBlock24E* other)
+    internal unsafe static void CopyClrStreamerPimpl(Networking.clr.@internal.ClrStreamerPimpl* self, Networking.clr.@internal.ClrStreamerPimpl* other)
     {
         if (self != other)
         {
