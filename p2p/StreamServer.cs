@@ -41,8 +41,7 @@ namespace p2p {
 		}
 
 		public void Stop() {
-			// an operator casting notation is getting the 'Value' out of the Item(KeyValue) pairing
-			foreach(var x in m_clientConnections) ((Connection)x.Value).Close();
+			foreach(var x in m_clientConnections) x.Value.Close();
 		}
 
 		/// <summary>
