@@ -73,7 +73,8 @@ namespace p2p {
             }
             catch (Exception) {
                 m_hubProxy = null;
-                m_connection?.Dispose();
+                if (m_connection?.State == ConnectionState.Disconnected)
+                    m_connection.Dispose();
                 m_connection = null;
                 return false;
             }

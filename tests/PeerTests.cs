@@ -69,6 +69,7 @@ namespace tests
         public void ClientWithNoServerCannotConnect()
         {
             Assert.Equal("Could not reach server.", Assert.Throws<Exception>(() => Join("client")).Message);
+            Assert.Equal("Could not reach server.", Assert.Throws<Exception>(() => new PeerClient(new Peer("client"), "", n => { })).Message);
         }
 
         [Fact]
